@@ -117,7 +117,7 @@ namespace bridaza
                                 enx[k] = 100+150*j;
                                 eny[k]=-40-r.Next(10);
                                 enz[k]=2;
-                                ene[k].Rotation = Vector2.Rotation((float)Math.PI/2);
+                                ene[k].Rotation = Vector2.Rotation((float)System.Math.PI/2);
                                 eni[k] = 117;
                                 seten(k);
                                 k=50;
