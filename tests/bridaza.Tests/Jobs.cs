@@ -104,8 +104,10 @@ namespace bridaza.Tests
 			Game.Play("2 rx=1");
 			Assert.True(Shooting());
 
+			// each level costs as many wings as the level it raises to
 			Assert.Contains("\n                 2\n", Game.Play("1 R\n1"));
-			Assert.Equal(1, Game.Get<int>("sp"));
+			Assert.Contains("\n                 0\n", Game.Play("1 R\n1"));
+			Assert.Equal(2, Game.Get<int>("sp"));
 
 			// the same fruit scores 1, 2, ... 7 points, then 1 again; another fruit starts again at 1
 			string shown = string.Concat(Enumerable.Range(0, 8).Select(i => Game.Pick(45)));
@@ -114,7 +116,7 @@ namespace bridaza.Tests
 			Assert.Contains("\n       32\n", Game.Pick(46));
 
 			// a wing adds one, up to 20
-			Assert.Contains("\n                 3\n", Game.Pick(55));
+			Assert.Contains("\n                 1\n", Game.Pick(55));
 			Game.Set("wg", 20);
 			Game.Pick(55);
 			Assert.Equal(20, Game.Get<int>("wg"));
@@ -124,6 +126,7 @@ namespace bridaza.Tests
 			Game.Pick(57);
 			Game.Pick(58);
 			Assert.Equal(new[] { 35, 34 }, Game.Get<int[]>("eq")[1..3]);
+			Assert.Equal(0, Game.Get<int>("rd"));
 			for (int i = 0; i < 6; i++)
 				Game.Pick(58);
 			Assert.Equal(new[] { 5, 1 }, Game.Get<int[]>("eql")[1..3]);
@@ -172,6 +175,7 @@ namespace bridaza.Tests
 			Game.Start();
 			Game.ToChapter1();
 			Game.Set("sc", 1234);
+			Game.Set("wg", 7);
 			Game.Set("sp", -1);
 			Assert.Contains("Your score is  1234.", Game.Until(() => Game.Scn == 12));
 			Assert.Equal(new[] { 1234, 0 }, Game.Saved());
