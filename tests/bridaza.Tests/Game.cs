@@ -26,15 +26,21 @@ namespace bridaza.Tests
 			Fresh(typeof(AppMain));
 			Fresh(typeof(GamePad));
 			Set("r", new Random(7));
+			SaveAs(high, progress);
+			screen = new StringWriter();
+			Console.SetOut(screen);
+			AppMain.Initialize();
+			return Play("1");
+		}
+
+		// Writes the save the game reads at its start: its high score and story progress, or none when high is null.
+		public static void SaveAs(int? high, int progress = 0)
+		{
 			Directory.CreateDirectory("/Documents");
 			if (high == null)
 				File.Delete(Save);
 			else
 				File.WriteAllBytes(Save, BitConverter.GetBytes(high.Value).Concat(BitConverter.GetBytes(progress)).ToArray());
-			screen = new StringWriter();
-			Console.SetOut(screen);
-			AppMain.Initialize();
-			return Play("1");
 		}
 
 		// Every static field as a new process has it: the values first seen, before any frame ran, with new arrays.
@@ -90,6 +96,13 @@ namespace bridaza.Tests
 				Set("boz", 0f);
 			shown += Play(Get<int>("y") < 272 ? "40 ly=-1" : "40 ly=1");
 			return shown + Until(() => Op != play);
+		}
+
+		// Loses the last level: the cat falls and the game is over.
+		public static string Lose()
+		{
+			Set("sp", -1);
+			return Until(() => Scn == 12);
 		}
 
 		// Reads a result, then the story after it, going on with Circle each time.

@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using Xunit;
 
@@ -30,14 +29,13 @@ namespace bridaza.Tests
 		[Fact]
 		public void StartShowsTheHighScoreOnTheTitle()
 		{
-			Directory.CreateDirectory("/Documents");
-			File.Delete(Game.Save);
+			Game.SaveAs(null);
 			string shown = Run("10\n1 Circle\n30\n1 Triangle\n40\n1 Circle\n60 lx=1 rx=1\n");
 			Assert.StartsWith("-- frame 1\n1000\n", shown);
 			Assert.Equal(new[] { 1000, 0 }, Game.Saved());
 			Game.Shown(shown, "Prologue  How to Play", "Chapter 1 : A good place for the suntan", Score0, Wings3);
 
-			File.WriteAllBytes(Game.Save, BitConverter.GetBytes(4321).Concat(BitConverter.GetBytes(0)).ToArray());
+			Game.SaveAs(4321);
 			Assert.Equal("-- frame 1\n4321\n", Run("5\n"));
 		}
 
@@ -176,16 +174,14 @@ namespace bridaza.Tests
 			Game.ToChapter1();
 			Game.Set("sc", 1234);
 			Game.Set("wg", 7);
-			Game.Set("sp", -1);
-			Assert.Contains("Your score is  1234.", Game.Until(() => Game.Scn == 12));
+			Assert.Contains("Your score is  1234.", Game.Lose());
 			Assert.Equal(new[] { 1234, 0 }, Game.Saved());
 			string shown = Game.Play("1 Circle\n1");
 			Assert.Contains(Score0, shown);
 			Assert.Contains(Wings3, shown);
 			Assert.Equal((100, 0), (Game.Op, Game.Scn));
 
-			Game.Set("sp", -1);
-			Game.Until(() => Game.Scn == 12);
+			Game.Lose();
 			Assert.Contains("\n1234\n", Game.Play("1 Square\n30"));
 			Assert.Equal(0, Game.Op);
 		}
@@ -195,8 +191,7 @@ namespace bridaza.Tests
 		{
 			Game.Start();
 			Game.ToChapter1();
-			Game.Set("sp", -1);
-			Game.Until(() => Game.Scn == 12);
+			Game.Lose();
 			Game.Play("1 Circle\n1");
 			string shown = "";
 			for (int chapter = 1; chapter <= 5; chapter++)

@@ -84,8 +84,7 @@ namespace bridaza.Tests
 			Game.Start(5000, 0);
 			Game.ToChapter1();
 			Game.Set("sc", 4999);
-			Game.Set("sp", -1);
-			Assert.Contains("Your score is  4999.", Game.Until(() => Game.Scn == 12));
+			Assert.Contains("Your score is  4999.", Game.Lose());
 			Assert.Equal(new[] { 5000, 0 }, Game.Saved());
 		}
 	}
