@@ -498,7 +498,7 @@ namespace bridaza
 						getit(nm, 54, 30, cn);
 					}
 					if(cn-20<x+36 && cn+20>x-18 && eny[nm]-20<y+9 && eny[nm]+20>y-18 && eni[nm]>0 && eni[nm]<60 && eni[nm]>55) {
-						if(osc==0 && (data0.Buttons & GamePadButtons.L) == 0 || osc==1 && data0.AnalogRightY!=0 && data0.AnalogRightX!=0) {
+						if(osc==0 && (data0.Buttons & GamePadButtons.L) == 0 || osc==1 && (data0.AnalogRightY!=0 || data0.AnalogRightX!=0)) {
 							if(t3 == 0.0f) {
 								getit(nm, 54, 30, cn);
 							}

@@ -72,6 +72,11 @@ namespace bridaza.Tests
 			Game.ToChapter1();
 			Game.Play("5");
 			Assert.True(Shooting());
+			// a kitten is taken only while the right stick is in use, pushed straight or angled
+			Game.Pick(56);
+			Assert.Equal(0, Game.Get<int[]>("eq")[1]);
+			Game.Pick(56, "rx=1");
+			Assert.Equal(33, Game.Get<int[]>("eq")[1]);
 
 			Game.Start();
 			Game.Play("1 Triangle\n5");
