@@ -49,7 +49,7 @@ if (blz[i]>34&&blz[i]<51)//Ene burst
 	}
 if (blz[i]>49)//Ene3X
 	{
-	blt[i].Color=new Vector4(1f,1f,1f,1f-((float)(blz[i]-50)*0.1f));
+	blt[i].Color=new Vector4(1f,1f,1f,1f-(blz[i]-50)*0.1f);
 	blz[i]+=1;
 	bly[i]+=1;
 	}
@@ -57,8 +57,8 @@ if (blz[i]==60||blx[i]<0||blx[i]>960||bly[i]>544||bly[i]<0||blz[i]<bs*-200)//ban
 	{blx[i]=0;bly[i]=0;blz[i]=0;tbt[i]=0;blr[i]=0f;blt[i].Scale=new Vector2(1f,1f);}
 if (blz[i]>1&&blz[i]<35)//Ene Flying
 	{
-	blt[i].Scale=new Vector2(1f+(float)(blz[i]/10),1f+(float)(blz[i]/15));
-	blt[i].Rotation=Vector2.Rotation((float)(blz[i]/50));
+	blt[i].Scale=new Vector2(1f+blz[i]/10,1f+blz[i]/15);
+	blt[i].Rotation=Vector2.Rotation(blz[i]/50);
 	blz[i]+=3;
 	blt[i].Color=new Vector4(1f,1f,1f,0.9f);
 	}
@@ -201,9 +201,9 @@ if (boy-76f<y&&boy+76f>y&&box-127f<x&&box+127f>x&&scn==3&&t3==0f&&boz>0f){blx[10
 cnt+=1;
 if (cnt>9000&&scn==0){scn=1;cnt=0;}
 if (scn==1&&cnt==300){scn=2;bos.Color=new Vector4(1f,1f,1f,1f);bgmPlayer.Stop();bgmPlayer.Volume=1f;bgmPlayer.Dispose();bgmPlayer=null;bgmPlayer=bgm[1].CreatePlayer();bgmPlayer.Play();bgmPlayer.Loop=false;}
-if (scn==2&&cnt==975){scn=3;bos.Rotation=Vector2.Rotation((float)-System.Math.PI);boz-=0.002f;bgmPlayer.Stop();bgmPlayer.Volume=1f;bgmPlayer.Dispose();bgmPlayer=null;bgmPlayer=bgm[2].CreatePlayer();bgmPlayer.Play();bgmPlayer.Loop=true;}
+if (scn==2&&cnt==975){scn=3;bos.Rotation=Vector2.Rotation(-Math.Pi);boz-=0.002f;bgmPlayer.Stop();bgmPlayer.Volume=1f;bgmPlayer.Dispose();bgmPlayer=null;bgmPlayer=bgm[2].CreatePlayer();bgmPlayer.Play();bgmPlayer.Loop=true;}
 if (scn==2&&cnt<600){box-=1.2f;bos.Position=new Vector2(box,boy);if (eni[50]==0){enz[50]=-1;enx[50]=x;eny[50]=y;eni[50]=82;soundPlayer[6].Play();}}
-else if (scn==2&&cnt>600){bos.Rotation=Vector2.Rotation((float)(cnt-600)*0.008f);box-=0.01f;bos.Position=new Vector2(box,boy);}		
+else if (scn==2&&cnt>600){bos.Rotation=Vector2.Rotation((cnt-600)*0.008f);box-=0.01f;bos.Position=new Vector2(box,boy);}		
 else if (scn==3&&boz>0f||boz<1f&&scn>9)
 	{
 	boy+=bmv2*10f;

@@ -665,7 +665,7 @@ namespace bridaza
 			{
 				ste[5].TileIndex1D = 43;
 				ste[9].TileIndex1D = 44;
-				ste[9].Scale = new Vector2((float)boz, 1.0f);
+				ste[9].Scale = new Vector2(boz, 1.0f);
 			}
 			else
 			{

@@ -104,7 +104,7 @@ namespace bridaza
 				//ヒット時→初期画像表示挙動
 				if (blz[k]>1 && blz[k]<35){
 					blt[k].Scale = new Vector2(1.0f + blz[k]/10 ,1.0f + blz[k]/15);
-					blt[k].Rotation = Vector2.Rotation((float)(blz[k]/50));
+					blt[k].Rotation = Vector2.Rotation(blz[k]/50);
 					blz[k]=blz[k]+3;
 					blt[k].Color = new Vector4(1.0f,1.0f,1.0f,0.9f);
 				}

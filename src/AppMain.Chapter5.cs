@@ -60,13 +60,13 @@ namespace bridaza
 			float p;
 			for(int i=0;i<11;i++){
 				if(blz[i]==1){
-					blx[i]+=20*FMath.Cos((float)Math.Pi*blr[i]);
-					bly[i]+=20*FMath.Sin((float)Math.Pi*blr[i]);
+					blx[i]+=20*FMath.Cos(Math.Pi*blr[i]);
+					bly[i]+=20*FMath.Sin(Math.Pi*blr[i]);
 					blt[i].Color=new Vector4(1,1,1,1);
 				}
 				if(blz[i]<0){
-					blx[i]-=20*FMath.Cos((float)Math.Pi*blr[i]);
-					bly[i]-=20*FMath.Sin((float)Math.Pi*blr[i]);
+					blx[i]-=20*FMath.Cos(Math.Pi*blr[i]);
+					bly[i]-=20*FMath.Sin(Math.Pi*blr[i]);
 					blz[i]-=20;
 					blt[i].Color=new Vector4(1,1,1,1);
 				}
@@ -90,7 +90,7 @@ namespace bridaza
 				}
 				if(blz[i]>1&&blz[i]<35){
 					blt[i].Scale=new Vector2(1+(blz[i]/10),1+(blz[i]/15));
-					blt[i].Rotation=Vector2.Rotation((float)(blz[i]/50));
+					blt[i].Rotation=Vector2.Rotation(blz[i]/50);
 					blz[i]+=3;
 					blt[i].Color=new Vector4(1,1,1,0.9f);
 				}
@@ -196,25 +196,25 @@ namespace bridaza
 				}
 				blt[i].TileIndex1D=m;
 				if(tbt[i]>0&&blz[i]==1){
-					blt[i].Rotation=Vector2.Rotation((float)Math.Pi/-2);
+					blt[i].Rotation=Vector2.Rotation(Math.Pi/-2);
 				}
 				else if(blz[i]==1){
-					blt[i].Rotation=Vector2.Rotation((float)Math.Pi*blr[i]);
+					blt[i].Rotation=Vector2.Rotation(Math.Pi*blr[i]);
 				}
 				else if(tbt[i]>0&&blz[i]<0){
-					blt[i].Rotation=Vector2.Rotation((float)Math.Pi/2);
+					blt[i].Rotation=Vector2.Rotation(Math.Pi/2);
 				}
 				else if(blz[i]<0){
-					blt[i].Rotation=Vector2.Rotation((float)Math.Pi*blr[i]-(float)Math.Pi);
+					blt[i].Rotation=Vector2.Rotation(Math.Pi*blr[i]-Math.Pi);
 				}
 			}
 			if(r.Next(10)==9&&scn==3){
 				for(int i=0;i<30;i++){
 					if(tbz[i]==0&&t3==0){
 						tbz[i]=21;
-						tbr[i]=180f+FMath.Atan2(y-eny[49],x-enx[49]) * 180 / (float)Math.Pi;
-						tbx[i]=enx[49]+40*FMath.Cos((float)Math.Pi/180*(180f +tbr[i]));
-						tby[i]=eny[49]+40*FMath.Sin((float)Math.Pi/180*(180f +tbr[i]));
+						tbr[i]=180f+FMath.Atan2(y-eny[49],x-enx[49]) * 180 / Math.Pi;
+						tbx[i]=enx[49]+40*FMath.Cos(Math.Pi/180*(180f +tbr[i]));
+						tby[i]=eny[49]+40*FMath.Sin(Math.Pi/180*(180f +tbr[i]));
 						i=50;
 					}
 				}
@@ -225,8 +225,8 @@ namespace bridaza
 					q=7;
 				}
 				if(tbz[i]>0){
-					tbx[i] += q*FMath.Cos((float)Math.Pi/180*(180f + tbr[i]));
-					tby[i] += q*FMath.Sin((float)Math.Pi/180*(180f + tbr[i]));
+					tbx[i] += q*FMath.Cos(Math.Pi/180*(180f + tbr[i]));
+					tby[i] += q*FMath.Sin(Math.Pi/180*(180f + tbr[i]));
 					tbl[i].Color=new Vector4(1, 1, 1, 1);
 				}
 				if(tbx[i]>960||tbx[i]<0||tby[i]>544||tby[i]<0){
@@ -255,7 +255,7 @@ namespace bridaza
 				tbl[i].Position=new Vector2(tbx[i],tby[i]);
 				tbl[i].TileIndex1D=tbz[i];
 				if(tbl[i].TileIndex1D==21&&scn>=3){
-					tbl[i].Rotation=Vector2.Rotation(((float)Math.Pi/180)*(180f+tbr[i]));
+					tbl[i].Rotation=Vector2.Rotation((Math.Pi/180)*(180f+tbr[i]));
 				}
 			}
 			cnt+=1;
@@ -285,7 +285,7 @@ namespace bridaza
 					enz[i]=100;
 					eni[i]=0;
 					ene[i].Position=new Vector2(enx[i],eny[i]);
-					enl[49]=(float)Math.Pi*2;
+					enl[49]=Math.Pi*2;
 				}
 				ene[49].TileIndex1D=195;
 				ene[0].TileIndex1D=198;
@@ -328,7 +328,7 @@ namespace bridaza
 						enl[i]=enl[i+1];
 						ene[i].Position=new Vector2(enx[i],eny[i]);
 					}
-					d = 180f + FMath.Atan2(y-eny[49],x-enx[49]) * 180 / (float)Math.Pi;
+					d = 180f + FMath.Atan2(y-eny[49],x-enx[49]) * 180 / Math.Pi;
 					if(enl[49] - 180f > d){
 						enl[49]+=2.5f;
 					}
@@ -354,11 +354,11 @@ namespace bridaza
 					else if(enl[49] < 0f){
 						enl[49]+=360f;
 					}
-					enx[49]-=5*FMath.Cos((float)Math.Pi/180*enl[49]);
-					eny[49]-=5*FMath.Sin((float)Math.Pi/180*enl[49]);
+					enx[49]-=5*FMath.Cos(Math.Pi/180*enl[49]);
+					eny[49]-=5*FMath.Sin(Math.Pi/180*enl[49]);
 					ene[49].Position=new Vector2(enx[49],eny[49]);
 					for(int i = 0; i<50; i++){
-						ene[i].Rotation=Vector2.Rotation(((float)Math.Pi/180)*enl[i]);
+						ene[i].Rotation=Vector2.Rotation((Math.Pi/180)*enl[i]);
 					}
 				}
 			}

@@ -81,7 +81,7 @@ namespace bridaza
 						tbz[l]=20;
 						tbx[l]=enx[i];
 						tby[l]=eny[i]+40;
-						tbr[l]=(float)(180+FMath.Atan2(y-eny[i],x-enx[i])*180/Math.Pi);
+						tbr[l]=180+FMath.Atan2(y-eny[i],x-enx[i])*180/Math.Pi;
 						l=50;
 					}
 				}
@@ -186,7 +186,7 @@ namespace bridaza
 					tbz[l]=20;
 					tbx[l]=enx[i]-40;
 					tby[l]=eny[i];
-					tbr[l]=(float)(180+FMath.Atan2(y-eny[i],x-enx[i])*180/Math.Pi);
+					tbr[l]=180+FMath.Atan2(y-eny[i],x-enx[i])*180/Math.Pi;
 					l=50;
 				}
 			}
@@ -251,7 +251,7 @@ namespace bridaza
 						tbz[l]=20;
 						tbx[l]=enx[i]-40;
 						tby[l]=eny[i];
-						tbr[l]=(float)(180+FMath.Atan2(y-eny[i],x-enx[i])*180/Math.Pi);
+						tbr[l]=180+FMath.Atan2(y-eny[i],x-enx[i])*180/Math.Pi;
 						l=50;
 					}
 				}
@@ -434,7 +434,7 @@ namespace bridaza
 						tbz[l]=20;
 						tbx[l]=enx[i];
 						tby[l]=eny[i]+40;
-						tbr[l]=(float)(180+FMath.Atan2(y-eny[i],x-enx[i])*180/Math.Pi);
+						tbr[l]=180+FMath.Atan2(y-eny[i],x-enx[i])*180/Math.Pi;
 						l=50;
 					}
 				}
@@ -477,7 +477,7 @@ namespace bridaza
 						tbz[l]=20;
 						tbx[l]=enx[i];
 						tby[l]=eny[i]+40;
-						tbr[l]=(float)(180+FMath.Atan2(y-eny[i],x-enx[i])*180/Math.Pi);
+						tbr[l]=180+FMath.Atan2(y-eny[i],x-enx[i])*180/Math.Pi;
 						l=50;
 					}
 				}
@@ -522,7 +522,7 @@ namespace bridaza
 							tbz[l]=20;
 						tbx[l]=enx[i];
 						tby[l]=eny[i]-20;
-							tbr[l]=(float)(180+FMath.Atan2(y-eny[i],x-enx[i])*180/Math.Pi);
+							tbr[l]=180+FMath.Atan2(y-eny[i],x-enx[i])*180/Math.Pi;
 							l=50;
 						}
 					}

@@ -1,4 +1,3 @@
-using System;
 using Sce.PlayStation.Core;
 using Sce.PlayStation.Core.Graphics;
 using Sce.PlayStation.Core.Input;
@@ -117,7 +116,7 @@ namespace bridaza
                                 enx[k] = 100+150*j;
                                 eny[k]=-40-r.Next(10);
                                 enz[k]=2;
-                                ene[k].Rotation = Vector2.Rotation((float)System.Math.PI/2);
+                                ene[k].Rotation = Vector2.Rotation(Math.Pi/2);
                                 eni[k] = 117;
                                 seten(k);
                                 k=50;

@@ -347,7 +347,7 @@ namespace bridaza
 						soundPlayer[0].Play();
 						j = nb;
 						if(bs>0 && nb==0) {
-							j = (int)(bs / 2 + bs % 2);
+							j = bs / 2 + bs % 2;
 						}
 						lg = 10 - j;
 						tbt[i] = 0;
@@ -376,7 +376,7 @@ namespace bridaza
 					soundPlayer[0].Play();
 					ssp = nb;
 					if(bs>0 && nb==0) {
-						ssp = (int)(bs / 2 + bs % 2);
+						ssp = bs / 2 + bs % 2;
 					}
 					lg = 10 - ssp;
 					tbt[i] = 0;
@@ -518,8 +518,8 @@ namespace bridaza
 					}
 				} else if(eni[nm]>44 && eni[nm]<59) {
 					cn = 180 + FMath.Atan2(y-eny[nm], x-enx[nm]) * 180 / Math.Pi;
-					enx[nm] += 20 * FMath.Cos((float)Math.Pi / 180 * (180 + cn));
-					eny[nm] += 20 * FMath.Sin((float)Math.Pi / 180 * (180 + cn));
+					enx[nm] += 20 * FMath.Cos(Math.Pi / 180 * (180 + cn));
+					eny[nm] += 20 * FMath.Sin(Math.Pi / 180 * (180 + cn));
 					ene[nm].Position = new Vector2(enx[nm], eny[nm]);
 					if(enx[nm]-20<x+36 && enx[nm]+20>x-18 && eny[nm]-20<y+9 && eny[nm]+20>y-18 && eni[nm]>0 && t3==0) {
 						getit(nm, 19, 5, cn);
