@@ -1,3 +1,6 @@
+using Sce.PlayStation.Core;
+using Sce.PlayStation.HighLevel.GameEngine2D.Base;
+
 namespace bridaza
 {
   public partial class AppMain
@@ -19,11 +22,11 @@ namespace bridaza
           while (wave < 6) {
             slot = 0;
             while (slot < 50) {
-              if ((eni[slot]) == 0) {
+              if (eni[slot] == 0) {
                 enx[slot] = 1000 + wave * 80;
                 eny[slot] = spawnY;
                 enz[slot] = 1;
-                ene[slot].Rotation = Sce.PlayStation.Core.Vector2.Rotation (0f);
+                ene[slot].Rotation = Vector2.Rotation (0f);
                 eni[slot] = r.Next(4) * 3 + 90 + kindOffset;
                 seten (slot);
                 slot = 50;
@@ -38,13 +41,13 @@ namespace bridaza
           while (wave < 20) {
             slot = 0;
             while (slot < 50) {
-              if ((eni[slot]) == 0) {
+              if (eni[slot] == 0) {
                 spawnY = r.Next(40, 520);
                 kindOffset = r.Next(4) * 15;
                 enx[slot] = 1000 + wave * 40;
                 eny[slot] = spawnY;
                 enz[slot] = 1;
-                ene[slot].Rotation = Sce.PlayStation.Core.Vector2.Rotation (0f);
+                ene[slot].Rotation = Vector2.Rotation (0f);
                 eni[slot] = r.Next(4) * 3 + 90 + kindOffset;
                 seten (slot);
                 slot = 50;
@@ -64,11 +67,11 @@ namespace bridaza
           while (wave < 6) {
             slot = 0;
             while (slot < 50) {
-              if ((eni[slot]) == 0) {
+              if (eni[slot] == 0) {
                 enx[slot] = 1000 + wave * 80;
                 eny[slot] = spawnY;
                 enz[slot] = 1;
-                ene[slot].Rotation = Sce.PlayStation.Core.Vector2.Rotation (0f);
+                ene[slot].Rotation = Vector2.Rotation (0f);
                 eni[slot] = r.Next(4) * 3 + 90 + kindOffset;
                 seten (slot);
                 slot = 50;
@@ -83,13 +86,13 @@ namespace bridaza
           while (wave < 20) {
             slot = 0;
             while (slot < 50) {
-              if ((eni[slot]) == 0) {
+              if (eni[slot] == 0) {
                 spawnY = r.Next(40, 520);
                 kindOffset = r.Next(4) * 15;
                 enx[slot] = 1000 + wave * 40;
                 eny[slot] = spawnY;
                 enz[slot] = 1;
-                ene[slot].Rotation = Sce.PlayStation.Core.Vector2.Rotation (0f);
+                ene[slot].Rotation = Vector2.Rotation (0f);
                 eni[slot] = r.Next(4) * 3 + 90 + kindOffset;
                 seten (slot);
                 slot = 50;
@@ -109,11 +112,11 @@ namespace bridaza
           while (wave < 6) {
             slot = 0;
             while (slot < 50) {
-              if ((eni[slot]) == 0) {
+              if (eni[slot] == 0) {
                 enx[slot] = 1000 + wave * 80;
                 eny[slot] = spawnY;
                 enz[slot] = 1;
-                ene[slot].Rotation = Sce.PlayStation.Core.Vector2.Rotation (0f);
+                ene[slot].Rotation = Vector2.Rotation (0f);
                 eni[slot] = r.Next(4) * 3 + 90 + kindOffset;
                 seten (slot);
                 slot = 50;
@@ -128,13 +131,13 @@ namespace bridaza
           while (wave < 20) {
             slot = 0;
             while (slot < 50) {
-              if ((eni[slot]) == 0) {
+              if (eni[slot] == 0) {
                 spawnY = r.Next(40, 520);
                 kindOffset = r.Next(4) * 15;
                 enx[slot] = 1000 + wave * 40;
                 eny[slot] = spawnY;
                 enz[slot] = 1;
-                ene[slot].Rotation = Sce.PlayStation.Core.Vector2.Rotation (0f);
+                ene[slot].Rotation = Vector2.Rotation (0f);
                 eni[slot] = r.Next(4) * 3 + 90 + kindOffset;
                 seten (slot);
                 slot = 50;
@@ -149,11 +152,11 @@ namespace bridaza
           while (wave < 1) {
             slot = 0;
             while (slot < 50) {
-              if ((eni[slot]) == 0) {
+              if (eni[slot] == 0) {
                 enx[slot] = 1000 + wave * 100;
                 eny[slot] = 28f;
                 enz[slot] = 1;
-                ene[slot].Rotation = Sce.PlayStation.Core.Vector2.Rotation (0f);
+                ene[slot].Rotation = Vector2.Rotation (0f);
                 eni[slot] = 102;
                 seten (slot);
                 slot = 50;
@@ -168,11 +171,11 @@ namespace bridaza
           while (wave < 1) {
             slot = 0;
             while (slot < 50) {
-              if ((eni[slot]) == 0) {
+              if (eni[slot] == 0) {
                 enx[slot] = 1000 + wave * 100;
                 eny[slot] = 28f;
                 enz[slot] = 1;
-                ene[slot].Rotation = Sce.PlayStation.Core.Vector2.Rotation (0f);
+                ene[slot].Rotation = Vector2.Rotation (0f);
                 eni[slot] = 102;
                 seten (slot);
                 slot = 50;
@@ -187,11 +190,11 @@ namespace bridaza
           while (wave < 1) {
             slot = 0;
             while (slot < 50) {
-              if ((eni[slot]) == 0) {
+              if (eni[slot] == 0) {
                 enx[slot] = 1000 + wave * 100;
                 eny[slot] = 28f;
                 enz[slot] = 1;
-                ene[slot].Rotation = Sce.PlayStation.Core.Vector2.Rotation (0f);
+                ene[slot].Rotation = Vector2.Rotation (0f);
                 eni[slot] = 102;
                 seten (slot);
                 slot = 50;
@@ -206,12 +209,12 @@ namespace bridaza
           while (wave < 2) {
             slot = 0;
             while (slot < 50) {
-              if ((eni[slot]) == 0) {
+              if (eni[slot] == 0) {
                 enx[slot] = -40 + 1040 * wave;
                 eny[slot] = 520f;
                 enz[slot] = 3;
                 enl[slot] = wave;
-                ene[slot].Rotation = Sce.PlayStation.Core.Vector2.Rotation (0f);
+                ene[slot].Rotation = Vector2.Rotation (0f);
                 eni[slot] = 186;
                 slot = 50;
               }
@@ -225,12 +228,12 @@ namespace bridaza
           while (wave < 2) {
             slot = 0;
             while (slot < 50) {
-              if ((eni[slot]) == 0) {
+              if (eni[slot] == 0) {
                 enx[slot] = -40 + 1040 * wave;
                 eny[slot] = 520f;
                 enz[slot] = 3;
                 enl[slot] = wave;
-                ene[slot].Rotation = Sce.PlayStation.Core.Vector2.Rotation (0f);
+                ene[slot].Rotation = Vector2.Rotation (0f);
                 eni[slot] = 186;
                 slot = 50;
               }
@@ -244,12 +247,12 @@ namespace bridaza
           while (wave < 2) {
             slot = 0;
             while (slot < 50) {
-              if ((eni[slot]) == 0) {
+              if (eni[slot] == 0) {
                 enx[slot] = -40 + 1040 * wave;
                 eny[slot] = 520f;
                 enz[slot] = 3;
                 enl[slot] = wave;
-                ene[slot].Rotation = Sce.PlayStation.Core.Vector2.Rotation (0f);
+                ene[slot].Rotation = Vector2.Rotation (0f);
                 eni[slot] = 186;
                 slot = 50;
               }
@@ -278,11 +281,11 @@ namespace bridaza
           while (wave < 6) {
             slot = 0;
             while (slot < 50) {
-              if ((eni[slot]) == 0) {
+              if (eni[slot] == 0) {
                 enx[slot] = 1000 + wave * 80;
                 eny[slot] = spawnY;
                 enz[slot] = 1;
-                ene[slot].Rotation = Sce.PlayStation.Core.Vector2.Rotation (0f);
+                ene[slot].Rotation = Vector2.Rotation (0f);
                 eni[slot] = r.Next(4) * 3 + 90 + kindOffset;
                 seten (slot);
                 slot = 50;
@@ -297,12 +300,12 @@ namespace bridaza
           while (wave < 6) {
             slot = 0;
             while (slot < 50) {
-              if ((eni[slot]) == 0) {
+              if (eni[slot] == 0) {
                 enx[slot] = -40 - 120 * wave;
                 eny[slot] = 272f;
                 enz[slot] = 1;
                 enl[slot] = -7 + wave % 2 * 14;
-                ene[slot].Rotation = Sce.PlayStation.Core.Vector2.Rotation (0f);
+                ene[slot].Rotation = Vector2.Rotation (0f);
                 eni[slot] = 162;
                 slot = 50;
               }
@@ -321,11 +324,11 @@ namespace bridaza
           while (wave < 6) {
             slot = 0;
             while (slot < 50) {
-              if ((eni[slot]) == 0) {
+              if (eni[slot] == 0) {
                 enx[slot] = 1000 + wave * 80;
                 eny[slot] = spawnY;
                 enz[slot] = 1;
-                ene[slot].Rotation = Sce.PlayStation.Core.Vector2.Rotation (0f);
+                ene[slot].Rotation = Vector2.Rotation (0f);
                 eni[slot] = r.Next(4) * 3 + 90 + kindOffset;
                 seten (slot);
                 slot = 50;
@@ -340,12 +343,12 @@ namespace bridaza
           while (wave < 12) {
             slot = 0;
             while (slot < 50) {
-              if ((eni[slot]) == 0) {
+              if (eni[slot] == 0) {
                 enx[slot] = 1000 + 80 * wave;
                 eny[slot] = 40 + wave % 2 * 464;
                 enz[slot] = 1;
                 enl[slot] = 40 + wave * 80;
-                ene[slot].Rotation = Sce.PlayStation.Core.Vector2.Rotation (0f);
+                ene[slot].Rotation = Vector2.Rotation (0f);
                 eni[slot] = 147;
                 slot = 50;
               }
@@ -364,11 +367,11 @@ namespace bridaza
           while (wave < 6) {
             slot = 0;
             while (slot < 50) {
-              if ((eni[slot]) == 0) {
+              if (eni[slot] == 0) {
                 enx[slot] = 1000 + wave * 80;
                 eny[slot] = spawnY;
                 enz[slot] = 1;
-                ene[slot].Rotation = Sce.PlayStation.Core.Vector2.Rotation (0f);
+                ene[slot].Rotation = Vector2.Rotation (0f);
                 eni[slot] = r.Next(4) * 3 + 90 + kindOffset;
                 seten (slot);
                 slot = 50;
@@ -383,12 +386,12 @@ namespace bridaza
           while (wave < 12) {
             slot = 0;
             while (slot < 50) {
-              if ((eni[slot]) == 0) {
+              if (eni[slot] == 0) {
                 enx[slot] = 1000 + 80 * wave;
                 eny[slot] = 40 + wave % 2 * 464;
                 enz[slot] = 1;
                 enl[slot] = 40 + wave * 80;
-                ene[slot].Rotation = Sce.PlayStation.Core.Vector2.Rotation (0f);
+                ene[slot].Rotation = Vector2.Rotation (0f);
                 eni[slot] = 147;
                 slot = 50;
               }
@@ -405,11 +408,11 @@ namespace bridaza
           while (wave < 6) {
             slot = 0;
             while (slot < 50) {
-              if (((eni[slot]) == 0) && wave != gapRow) {
+              if (eni[slot] == 0 && wave != gapRow) {
                 enx[slot] = 1000f;
                 eny[slot] = 40 + wave * 90;
                 enz[slot] = 100;
-                ene[slot].Rotation = Sce.PlayStation.Core.Vector2.Rotation (0f);
+                ene[slot].Rotation = Vector2.Rotation (0f);
                 eni[slot] = 132;
                 slot = 50;
               }
@@ -426,11 +429,11 @@ namespace bridaza
           while (wave < 6) {
             slot = 0;
             while (slot < 50) {
-              if (((eni[slot]) == 0) && wave != gapRow) {
+              if (eni[slot] == 0 && wave != gapRow) {
                 enx[slot] = 1000f;
                 eny[slot] = 40 + wave * 90;
                 enz[slot] = 100;
-                ene[slot].Rotation = Sce.PlayStation.Core.Vector2.Rotation (0f);
+                ene[slot].Rotation = Vector2.Rotation (0f);
                 eni[slot] = 132;
                 slot = 50;
               }
@@ -448,11 +451,11 @@ namespace bridaza
           while (wave < 6) {
             slot = 0;
             while (slot < 50) {
-              if (((eni[slot]) == 0) && wave != gapRow) {
+              if (eni[slot] == 0 && wave != gapRow) {
                 enx[slot] = 1000f;
                 eny[slot] = 40 + wave * 90;
                 enz[slot] = 100;
-                ene[slot].Rotation = Sce.PlayStation.Core.Vector2.Rotation (0f);
+                ene[slot].Rotation = Vector2.Rotation (0f);
                 eni[slot] = 132;
                 slot = 50;
               }
@@ -474,11 +477,11 @@ namespace bridaza
           while (wave < 1) {
             slot = 0;
             while (slot < 50) {
-              if ((eni[slot]) == 0) {
+              if (eni[slot] == 0) {
                 enx[slot] = 1000 + wave * 100;
                 eny[slot] = 40f;
                 enz[slot] = 1;
-                ene[slot].Rotation = Sce.PlayStation.Core.Vector2.Rotation (0f);
+                ene[slot].Rotation = Vector2.Rotation (0f);
                 eni[slot] = 102;
                 seten (slot);
                 slot = 50;
@@ -493,11 +496,11 @@ namespace bridaza
           while (wave < 6) {
             slot = 0;
             while (slot < 50) {
-              if ((eni[slot]) == 0) {
+              if (eni[slot] == 0) {
                 enx[slot] = 100 + 150 * wave;
                 eny[slot] = -40 - r.Next(10);
                 enz[slot] = 3;
-                ene[slot].Rotation = Sce.PlayStation.Core.Vector2.Rotation (1.5707964f);
+                ene[slot].Rotation = Vector2.Rotation (Math.Pi / 2);
                 eni[slot] = 117;
                 seten (slot);
                 slot = 50;
@@ -512,12 +515,12 @@ namespace bridaza
           while (wave < 12) {
             slot = 0;
             while (slot < 50) {
-              if ((eni[slot]) == 0) {
+              if (eni[slot] == 0) {
                 enx[slot] = 1000 + 80 * wave;
                 eny[slot] = 40 + wave % 2 * 464;
                 enz[slot] = 1;
                 enl[slot] = 40 + wave * 80;
-                ene[slot].Rotation = Sce.PlayStation.Core.Vector2.Rotation (0f);
+                ene[slot].Rotation = Vector2.Rotation (0f);
                 eni[slot] = 147;
                 slot = 50;
               }
@@ -536,11 +539,11 @@ namespace bridaza
           while (wave < 6) {
             slot = 0;
             while (slot < 50) {
-              if (((eni[slot]) == 0) && wave != gapRow) {
+              if (eni[slot] == 0 && wave != gapRow) {
                 enx[slot] = 1000f;
                 eny[slot] = 40 + wave * 90;
                 enz[slot] = 100;
-                ene[slot].Rotation = Sce.PlayStation.Core.Vector2.Rotation (0f);
+                ene[slot].Rotation = Vector2.Rotation (0f);
                 eni[slot] = 132;
                 slot = 50;
               }
@@ -554,12 +557,12 @@ namespace bridaza
           while (wave < 6) {
             slot = 0;
             while (slot < 50) {
-              if ((eni[slot]) == 0) {
+              if (eni[slot] == 0) {
                 enx[slot] = -40 - 120 * wave;
                 eny[slot] = 272f;
                 enz[slot] = 1;
                 enl[slot] = -7 + wave % 2 * 14;
-                ene[slot].Rotation = Sce.PlayStation.Core.Vector2.Rotation (0f);
+                ene[slot].Rotation = Vector2.Rotation (0f);
                 eni[slot] = 162;
                 slot = 50;
               }
@@ -573,11 +576,11 @@ namespace bridaza
           while (wave < 6) {
             slot = 0;
             while (slot < 50) {
-              if ((eni[slot]) == 0) {
+              if (eni[slot] == 0) {
                 enx[slot] = -40 - 120 * wave;
                 eny[slot] = 40 + r.Next(484);
                 enz[slot] = 5;
-                ene[slot].Rotation = Sce.PlayStation.Core.Vector2.Rotation (0f);
+                ene[slot].Rotation = Vector2.Rotation (0f);
                 eni[slot] = 180;
                 slot = 50;
               }
@@ -591,12 +594,12 @@ namespace bridaza
           while (wave < 6) {
             slot = 0;
             while (slot < 50) {
-              if ((eni[slot]) == 0) {
+              if (eni[slot] == 0) {
                 enx[slot] = 1000f;
                 eny[slot] = 40 + wave * 90;
                 enz[slot] = 3;
                 enl[slot] = 0f;
-                ene[slot].Rotation = Sce.PlayStation.Core.Vector2.Rotation (0f);
+                ene[slot].Rotation = Vector2.Rotation (0f);
                 eni[slot] = 183;
                 slot = 50;
               }
@@ -610,12 +613,12 @@ namespace bridaza
           while (wave < 2) {
             slot = 0;
             while (slot < 50) {
-              if ((eni[slot]) == 0) {
+              if (eni[slot] == 0) {
                 enx[slot] = -40 + 1040 * wave;
                 eny[slot] = 520f;
                 enz[slot] = 5;
                 enl[slot] = wave;
-                ene[slot].Rotation = Sce.PlayStation.Core.Vector2.Rotation (0f);
+                ene[slot].Rotation = Vector2.Rotation (0f);
                 eni[slot] = 186;
                 slot = 50;
               }
@@ -639,7 +642,7 @@ namespace bridaza
         case 123 :
         case 126 :
         case 129 :
-          enl[i] = 180f + Sce.PlayStation.Core.FMath.Atan2 (y - (eny[i]), x - (enx[i])) * 180f / Sce.PlayStation.HighLevel.GameEngine2D.Base.Math.Pi;
+          enl[i] = 180f + FMath.Atan2 (y - eny[i], x - enx[i]) * 180f / Math.Pi;
           break;
       }
     }
