@@ -65,14 +65,14 @@ if (blz[i]>1&&blz[i]<35)//Ene Flying
 blt[i].Position=new Vector2(blx[i],bly[i]);
 for (int j=0;j<50;j++)//Strike 0.1.12
 	{
-	float y1;
-	int fx,fy;
-	y1=eny[j];
-	fx=25;fy=25;
-	if (eni[j]==42){y1+=FMath.Sin(enx[j]/50f)*50f;}
-	if (eni[j]==102){fx=60;fy=40;}
-	if (eni[j]==117){fx=40;fy=60;}
-	if (enx[j]-fx<blx[i]&&enx[j]+fx>blx[i]&&y1-fy<bly[i]+tbt[i]*12&&y1+fy>bly[i]-tbt[i]*12)
+	float hitY;
+	int hitW,hitH;
+	hitY=eny[j];
+	hitW=25;hitH=25;
+	if (eni[j]==42){hitY+=FMath.Sin(enx[j]/50f)*50f;}
+	if (eni[j]==102){hitW=60;hitH=40;}
+	if (eni[j]==117){hitW=40;hitH=60;}
+	if (enx[j]-hitW<blx[i]&&enx[j]+hitW>blx[i]&&hitY-hitH<bly[i]+tbt[i]*12&&hitY+hitH>bly[i]-tbt[i]*12)
 	{
 	if (blz[i]==1||blz[i]<0)// ene&bullet
 		{
@@ -213,7 +213,7 @@ else if (scn==3&&boz>0f||boz<1f&&scn>9)
 	}
 else if (scn==3&&boz<=0f){scn=4;cnt=0;bgmPlayer.Stop();bgmPlayer.Dispose();}
 else if (scn==4){bos.Rotation=Vector2.Rotation(1.57f+(cnt-600)*0.08f);bos.Position=new Vector2(box,boy-cnt*cnt/5);sl[3].Color=new Vector4(1f,1f,1f,0.75f);if (boy-cnt*cnt/5<-200f){scn=5;cnt=0;box=130f;boy=272f;bos.Rotation=Vector2.Rotation(0f);boz=1f;bmv3=0;bos.TileIndex1D-=15;sl[3].Color=new Vector4(1f,1f,1f,1f);}}
-else if (scn==5&&cnt<200&&cnt%4==0){int ene=cnt/4;eni[ene]=r.Next(7)+45;eny[ene]=0f;enz[ene]=-1;enx[ene]=r.Next(500,900);soundPlayer[1].Play();}
+else if (scn==5&&cnt<200&&cnt%4==0){int slot=cnt/4;eni[slot]=r.Next(7)+45;eny[slot]=0f;enz[slot]=-1;enx[slot]=r.Next(500,900);soundPlayer[1].Play();}
 else if (scn==5&&cnt==500&&mrmd[3]<2){op=47;scn=0;}
 else if (scn==5&&cnt==507){scn=0;cnt=0;op=31;}
 if (boz<0.75f&&bmv3==0){bmv3=1;bos.TileIndex1D+=5;}

@@ -158,24 +158,24 @@ namespace bridaza
 				for (int j = 0; j < 50; j++)
 				{
 					
-					float w = eny[j];
-					int h = 25;
-					int k = 25;
+					float hitY = eny[j];
+					int hitW = 25;
+					int hitH = 25;
 					if(eni[j] == 42)
 					{
-						w += FMath.Sin(enx[j] / 50) * 50;
+						hitY += FMath.Sin(enx[j] / 50) * 50;
 					}
 					if(eni[j] == 102)
 					{
-						h = 60;
-						k = 40;
+						hitW = 60;
+						hitH = 40;
 					}
 					if(eni[j] == 117)
 					{
-						h = 40;
-						k = 60;
+						hitW = 40;
+						hitH = 60;
 					}
-					if(enx[j] - h < blx[i] && enx[j] + h > blx[i] && w - k < bly[i] + tbt[i] * 12 && w + k > bly[i] - tbt[i] * 12)
+					if(enx[j] - hitW < blx[i] && enx[j] + hitW > blx[i] && hitY - hitH < bly[i] + tbt[i] * 12 && hitY + hitH > bly[i] - tbt[i] * 12)
 					{
 						if(blz[i] == 1 ||blz[i] < 0)
 						{
@@ -509,11 +509,11 @@ namespace bridaza
 			}
 			else if(scn == 5 && cnt < 200 && cnt % 4 == 0)
 			{
-				int dd = cnt / 4;
-				eni[dd] = r.Next(7) + 45;
-				eny[dd] = 0;
-				enz[dd] = -1;
-				enx[dd] = r.Next(500, 900);
+				int slot = cnt / 4;
+				eni[slot] = r.Next(7) + 45;
+				eny[slot] = 0;
+				enz[slot] = -1;
+				enx[slot] = r.Next(500, 900);
 				soundPlayer[1].Play();
 			}
 			else if(scn == 5 && cnt == 500 && mrmd[3] < 2)

@@ -420,11 +420,11 @@ namespace bridaza
 				sl[3].Color = new Vector4(1.0f,1.0f,1.0f,1.0f);
 			}
 		}else if (scn==5 && cnt<200 && cnt%4==0){
-			int ra = cnt/4;
-			eni[ra]=r.Next(7)+45;
-			eny[ra]=0;
-			enz[ra]=-1;
-			enx[ra]=r.Next(500,900);
+			int slot = cnt/4;
+			eni[slot]=r.Next(7)+45;
+			eny[slot]=0;
+			enz[slot]=-1;
+			enx[slot]=r.Next(500,900);
 			soundPlayer[1].Play();
 		}else if (scn==5 && cnt==500 && mrmd[3]<2){
 			scn=0;

@@ -56,8 +56,8 @@ namespace bridaza
 					tex[i]-=i-4;
 				}
 			}
-			int j,k,l,m,n,o;
-			float p;
+			int j,k,l,m,hitW,hitH;
+			float hitY;
 			for(int i=0;i<11;i++){
 				if(blz[i]==1){
 					blx[i]+=20*FMath.Cos(Math.Pi*blr[i]);
@@ -96,21 +96,21 @@ namespace bridaza
 				}
 				blt[i].Position=new Vector2(blx[i],bly[i]);
 				for(j=0;j<50;j++){
-					p = eny[j];
-					n = 25;
-					o = 25;
+					hitY = eny[j];
+					hitW = 25;
+					hitH = 25;
 					if(eni[j]==42){
-						p += FMath.Sin(enx[j]/50f) * 50f;
+						hitY += FMath.Sin(enx[j]/50f) * 50f;
 					}
 					if(eni[j]==102){
-						n = 60;
-						o = 40;
+						hitW = 60;
+						hitH = 40;
 					}
 					if(eni[j]==117){
-						n = 40;
-						o = 60;
+						hitW = 40;
+						hitH = 60;
 					}
-					if(enx[j]-n<blx[i]&&enx[j]+n>blx[i]&&p-o<bly[i]+tbt[i]*12&&p+o>bly[i]-tbt[i]*12){
+					if(enx[j]-hitW<blx[i]&&enx[j]+hitW>blx[i]&&hitY-hitH<bly[i]+tbt[i]*12&&hitY+hitH>bly[i]-tbt[i]*12){
 						if(blz[i]==1||blz[i]<0){
 							if (enz[j]>0) {
 								blz[i]=2;
@@ -386,11 +386,11 @@ namespace bridaza
 				}
 			}
 			else if(scn==5&&cnt<200&&cnt%4==0){
-				int i=cnt/4;
-				eni[i]=r.Next(7)+45;
-				eny[i]=0;
-				enz[i]=-1;
-				enx[i]=r.Next(500,900);
+				int slot=cnt/4;
+				eni[slot]=r.Next(7)+45;
+				eny[slot]=0;
+				enz[slot]=-1;
+				enx[slot]=r.Next(500,900);
 				soundPlayer[1].Play();
 			}
 			else if(scn==5&&cnt==500&&mrmd[3]<2){

@@ -98,11 +98,11 @@ namespace bridaza
 			}
 			blt[i].Position = new Vector2(blx[i], bly[i]);
 			for(int j = 0 ; j < 50 ; j++){
-			float ty2 = eny[j], sy=25,sx=25 ;
-			if(eni[j]==42){ty2+=FMath.Sin(enx[j]/50)*50;}
-			if(eni[j]==102){sy=40;sx=60 ;}
-			if(eni[j]==117){sy=60;sx=40 ;}
-			if(enx[j]-sx < blx[i] && enx[j]+sx > blx[i] && ty2-sy  < bly[i]+tbt[i]*12  && ty2+sy  > bly[i]-tbt[i]*12){
+			float hitY = eny[j], hitH=25,hitW=25 ;
+			if(eni[j]==42){hitY+=FMath.Sin(enx[j]/50)*50;}
+			if(eni[j]==102){hitH=40;hitW=60 ;}
+			if(eni[j]==117){hitH=60;hitW=40 ;}
+			if(enx[j]-hitW < blx[i] && enx[j]+hitW > blx[i] && hitY-hitH  < bly[i]+tbt[i]*12  && hitY+hitH  > bly[i]-tbt[i]*12){
 			if(blz[i] == 1||blz[i] <0){
 			if(enz[j] > 0){
 			blz[i]=2;
@@ -300,11 +300,11 @@ namespace bridaza
 			bos.Color = new Vector4(1.0f, 1.0f, 1.0f, 1.0f);
 			}
 		}else if(scn == 5 && cnt < 200 && cnt%4 == 0){
-		int ff2=cnt/4 ;
-		eni[ff2] = r.Next(7)+45;
-		eny[ff2] = 0;
-		enz[ff2] = -1;
-		enx[ff2] = r.Next(500,900) ;
+		int slot=cnt/4 ;
+		eni[slot] = r.Next(7)+45;
+		eny[slot] = 0;
+		enz[slot] = -1;
+		enx[slot] = r.Next(500,900) ;
 		soundPlayer[1].Play() ;
 		}else if(scn == 5 && cnt == 500 && mrmd[3] < 2){
 		op = 42;

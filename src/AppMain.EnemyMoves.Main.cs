@@ -13,7 +13,7 @@ namespace bridaza
 	{
 	public static void moven(int i)
 	{
-		float iz=eny[i];
+		float hitY=eny[i];
 		int sa=30;
 		int ca=30;
 		
@@ -35,7 +35,7 @@ namespace bridaza
 				ene[i].Rotation = Vector2.Rotation(0);
 				eni[i]=0;
 			}
-			else if(t3==0&&enx[i]-sa<x &&enx[i]+sa>x&&iz-ca<y &&iz+ca>y)
+			else if(t3==0&&enx[i]-sa<x &&enx[i]+sa>x&&hitY-ca<y &&hitY+ca>y)
 			{
 				
 				blx[10]=x;
@@ -98,7 +98,7 @@ namespace bridaza
 				ene[i].Rotation = Vector2.Rotation(0);
 				eni[i]=0;
 			}
-			else if(t3==0&&enx[i]-sa<x &&enx[i]+sa>x&&iz-ca<y &&iz+ca>y)
+			else if(t3==0&&enx[i]-sa<x &&enx[i]+sa>x&&hitY-ca<y &&hitY+ca>y)
 			{
 				
 				blx[10]=x;
@@ -115,7 +115,7 @@ namespace bridaza
 		case 111:
 		case 114: {
 			
-			iz+=FMath.Sin(enx[i]/50)*50;
+			hitY+=FMath.Sin(enx[i]/50)*50;
 			enx[i]-= 6.5f;
 			if(enx[i]<-40)
 			{
@@ -126,7 +126,7 @@ namespace bridaza
 				ene[i].Rotation = Vector2.Rotation(0);
 				eni[i]=0;
 			}
-			else if(t3==0&&enx[i]-sa<x &&enx[i]+sa>x&&iz-ca<y &&iz+ca>y)
+			else if(t3==0&&enx[i]-sa<x &&enx[i]+sa>x&&hitY-ca<y &&hitY+ca>y)
 			{
 				
 				blx[10]=x;
@@ -162,7 +162,7 @@ namespace bridaza
 				ene[i].Rotation = Vector2.Rotation(0);
 				eni[i]=0;
 			}
-			else if(t3==0&&enx[i]-sa<x &&enx[i]+sa>x&&iz-ca<y &&iz+ca>y)
+			else if(t3==0&&enx[i]-sa<x &&enx[i]+sa>x&&hitY-ca<y &&hitY+ca>y)
 			{
 				
 				blx[10]=x;
@@ -201,7 +201,7 @@ namespace bridaza
 				ene[i].Rotation = Vector2.Rotation(0);
 				eni[i]=0;
 			}
-			else if(t3==0&&enx[i]-sa<x &&enx[i]+sa>x&&iz-ca<y &&iz+ca>y)
+			else if(t3==0&&enx[i]-sa<x &&enx[i]+sa>x&&hitY-ca<y &&hitY+ca>y)
 			{
 				
 				blx[10]=x;
@@ -226,7 +226,7 @@ namespace bridaza
 				ene[i].Rotation = Vector2.Rotation(0);
 				eni[i]=0;
 			}
-			else if(t3==0&&enx[i]-sa<x &&enx[i]+sa>x&&iz-ca<y &&iz+ca>y)
+			else if(t3==0&&enx[i]-sa<x &&enx[i]+sa>x&&hitY-ca<y &&hitY+ca>y)
 			{
 				
 				blx[10]=x;
@@ -272,7 +272,7 @@ namespace bridaza
 			{
 				eni[i]+=15;
 			}
-			else if(t3==0&&enx[i]-sa<x &&enx[i]+sa>x&&iz-ca<y &&iz+ca>y)
+			else if(t3==0&&enx[i]-sa<x &&enx[i]+sa>x&&hitY-ca<y &&hitY+ca>y)
 			{
 				
 				blx[10]=x;
@@ -314,7 +314,7 @@ namespace bridaza
 				ene[i].Rotation = Vector2.Rotation(0);
 				eni[i]=0;
 			}
-			else if(t3==0&&enx[i]-sa<x &&enx[i]+sa>x&&iz-ca<y &&iz+ca>y)
+			else if(t3==0&&enx[i]-sa<x &&enx[i]+sa>x&&hitY-ca<y &&hitY+ca>y)
 			{
 				
 				blx[10]=x;
@@ -340,7 +340,7 @@ namespace bridaza
 				ene[i].Rotation = Vector2.Rotation(0);
 				eni[i]=0;
 			}
-			else if(t3==0&&enx[i]-sa<x &&enx[i]+sa>x&&iz-ca<y &&iz+ca>y)
+			else if(t3==0&&enx[i]-sa<x &&enx[i]+sa>x&&hitY-ca<y &&hitY+ca>y)
 			{
 				
 				blx[10]=x;
@@ -368,7 +368,7 @@ namespace bridaza
 				ene[i].Rotation = Vector2.Rotation(0);
 				eni[i]=0;
 			}
-			else if(t3==0&&enx[i]-sa<x &&enx[i]+sa>x&&iz-ca<y &&iz+ca>y)
+			else if(t3==0&&enx[i]-sa<x &&enx[i]+sa>x&&hitY-ca<y &&hitY+ca>y)
 			{
 				
 				blx[10]=x;
@@ -406,7 +406,7 @@ namespace bridaza
 				ene[i].Rotation = Vector2.Rotation(0);
 				eni[i]=0;
 			}
-			else if(t3==0&&enx[i]-sa<x &&enx[i]+sa>x&&iz-ca<y &&iz+ca>y)
+			else if(t3==0&&enx[i]-sa<x &&enx[i]+sa>x&&hitY-ca<y &&hitY+ca>y)
 			{
 				
 				blx[10]=x;
@@ -497,7 +497,7 @@ namespace bridaza
 				ene[i].Rotation = Vector2.Rotation(0);
 				eni[i]=0;
 			}
-			else if(t3==0&&enx[i]-sa<x &&enx[i]+sa>x&&iz-ca<y &&iz+ca>y)
+			else if(t3==0&&enx[i]-sa<x &&enx[i]+sa>x&&hitY-ca<y &&hitY+ca>y)
 			{
 				
 				blx[10]=x;

@@ -51,16 +51,16 @@ namespace bridaza
                 blt[i].Color = new Vector4 (1, 1, 1, 0.9f);
             }
             blt [i].Position = new Vector2(blx[i],bly[i]);
-            float ry;
+            float hitY;
 
             // 弾の衝突判定
             for (int n = 0; n < 50; n++) {
-                ry = eny[n];
+                hitY = eny[n];
                 if (eni[n] == 42) {
-                    ry += FMath.Sin(enx[n] / 50) * 50;
+                    hitY += FMath.Sin(enx[n] / 50) * 50;
                 }
 
-                if (enx[n] - 25 < blx[i] && enx[n] + 25 > blx[i] && ry - 25 < bly[i] + tbt[i]*12 && ry + 25 > bly[i] - tbt[i]*12) {
+                if (enx[n] - 25 < blx[i] && enx[n] + 25 > blx[i] && hitY - 25 < bly[i] + tbt[i]*12 && hitY + 25 > bly[i] - tbt[i]*12) {
                     if (blz[i] == 1 || blz[i] < 0) {
                         if (enz[n] > 0) {
                             blz[i] = 2;

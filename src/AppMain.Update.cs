@@ -552,11 +552,11 @@ namespace bridaza
 				eny[50] = y;
 				eni[50] = 84;
 			}
-			int cd = sp;
+			int lv = sp;
 			if(sp<-1) {
-				cd = -1;
+				lv = -1;
 			}
-			ste[6].TileIndex1D = 38+cd;
+			ste[6].TileIndex1D = 38+lv;
 			if(eql[1]!=0) {
 				ste[7].TileIndex1D = eql[1]+37;
 			} else {
