@@ -87,14 +87,14 @@ namespace bridaza
 			soundPlayer[a].Play();
 		}
 		public static void setent(int i) {
-			int a;
+			int spawnY;
 			if(i == 150 || i == 300 || i == 450 || i == 600) {
-				a = r.Next(40,520);int iti = r.Next(4)*15;
+				spawnY = r.Next(40,520);int kindOffset = r.Next(4)*15;
 				for(int j = 0;j < 6;j++){
 					for(int i2 = 0;i2 < 50;i2 = i2 + 1) {
 						if(eni[i2] == 0) {
-							enx[i2]=1000+j*80;eny[i2]=a;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + iti;seten(i2);i2 = 50;
+							enx[i2]=1000+j*80;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
+							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
@@ -102,19 +102,19 @@ namespace bridaza
 				for(int j = 0;j < 20;j++){
 					for(int i2 = 0;i2 < 50;i2 = i2 + 1) {
 						if(eni[i2] == 0) {
-							a = r.Next(40,520);int iti = r.Next(4)*15;
-							enx[i2]=1000+j*40;eny[i2]=a;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + iti;seten(i2);i2 = 50;
+							spawnY = r.Next(40,520);int kindOffset = r.Next(4)*15;
+							enx[i2]=1000+j*40;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
+							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
 			}else if(i == 1150 || i == 1300 || i == 1450 || i == 1600) {
-				a = r.Next(40,520);int iti = r.Next(4)*15;
+				spawnY = r.Next(40,520);int kindOffset = r.Next(4)*15;
 				for(int j = 0;j < 6;j++){
 					for(int i2 = 0;i2 < 50;i2 = i2 + 1) {
 						if(eni[i2] == 0) {
-							enx[i2]=1000+j*80;eny[i2]=a;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + iti;seten(i2);i2 = 50;
+							enx[i2]=1000+j*80;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
+							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
@@ -122,19 +122,19 @@ namespace bridaza
 				for(int j = 0;j < 20;j++){
 					for(int i2 = 0;i2 < 50;i2 = i2 + 1) {
 						if(eni[i2] == 0) {
-							a = r.Next(40,520);int iti = r.Next(4)*15;
-							enx[i2]=1000+j*40;eny[i2]=a;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + iti;seten(i2);i2 = 50;
+							spawnY = r.Next(40,520);int kindOffset = r.Next(4)*15;
+							enx[i2]=1000+j*40;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
+							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
 			}else if(i == 2150 || i == 2151 || i == 2300 || i == 2301 || i == 2450 || i == 2451 || i == 2600 || i == 2601) {
-				a = r.Next(40,520);int iti = r.Next(4)*15;
+				spawnY = r.Next(40,520);int kindOffset = r.Next(4)*15;
 				for(int j = 0;j < 6;j++){
 					for(int i2 = 0;i2 < 50;i2 = i2 + 1) {
 						if(eni[i2] == 0) {
-							enx[i2]=1000+j*80;eny[i2]=a;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + iti;seten(i2);i2 = 50;
+							enx[i2]=1000+j*80;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
+							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
@@ -142,19 +142,19 @@ namespace bridaza
 				for(int j = 0;j < 20;j++){
 					for(int i2 = 0;i2 < 50;i2 = i2 + 1) {
 						if(eni[i2] == 0) {
-							a = r.Next(40,520);int iti = r.Next(4)*15;
-							enx[i2]=1000+j*40;eny[i2]=a;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + iti;seten(i2);i2 = 50;
+							spawnY = r.Next(40,520);int kindOffset = r.Next(4)*15;
+							enx[i2]=1000+j*40;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
+							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
 			}else if(i == 3150 || i == 3300 || i == 3450 || i == 3600 || i == 4150 || i == 4300 || i == 4450 || i == 4600) {
-				a = r.Next(40,520);int iti = r.Next(4)*15;
+				spawnY = r.Next(40,520);int kindOffset = r.Next(4)*15;
 				for(int j = 0;j < 6;j++){
 					for(int i2 = 0;i2 < 50;i2 = i2 + 1) {
 						if(eni[i2] == 0) {
-							enx[i2]=1000+j*80;eny[i2]=a;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + iti;seten(i2);i2 = 50;
+							enx[i2]=1000+j*80;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
+							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
@@ -162,19 +162,19 @@ namespace bridaza
 				for(int j = 0;j < 20;j++){
 					for(int i2 = 0;i2 < 50;i2 = i2 + 1) {
 						if(eni[i2] == 0) {
-							a = r.Next(40,520);int iti = r.Next(4)*15;
-							enx[i2]=1000+j*40;eny[i2]=a;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + iti;seten(i2);i2 = 50;
+							spawnY = r.Next(40,520);int kindOffset = r.Next(4)*15;
+							enx[i2]=1000+j*40;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
+							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
 			}else if(i == 5150 || i == 5151 || i == 5300 || i == 5301 || i == 5450 || i == 5451 || i == 5600 || i == 5601) {
-				a = r.Next(40,520);int iti = r.Next(4)*15;
+				spawnY = r.Next(40,520);int kindOffset = r.Next(4)*15;
 				for(int j = 0;j < 6;j++){
 					for(int i2 = 0;i2 < 50;i2 = i2 + 1) {
 						if(eni[i2] == 0) {
-							enx[i2]=1000+j*80;eny[i2]=a;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + iti;seten(i2);i2 = 50;
+							enx[i2]=1000+j*80;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
+							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
@@ -182,19 +182,19 @@ namespace bridaza
 				for(int j = 0;j < 20;j++){
 					for(int i2 = 0;i2 < 50;i2 = i2 + 1) {
 						if(eni[i2] == 0) {
-							a = r.Next(40,520);int iti = r.Next(4)*15;
-							enx[i2]=1000+j*40;eny[i2]=a;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + iti;seten(i2);i2 = 50;
+							spawnY = r.Next(40,520);int kindOffset = r.Next(4)*15;
+							enx[i2]=1000+j*40;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
+							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
 			}else if(i == 6150 || i == 6300 || i == 6450 || i == 6600 || i == 7150 || i == 7300 || i == 7450 || i == 7600) {
-				a = r.Next(40,520);int iti = r.Next(4)*15;
+				spawnY = r.Next(40,520);int kindOffset = r.Next(4)*15;
 				for(int j = 0;j < 6;j++){
 					for(int i2 = 0;i2 < 50;i2 = i2 + 1) {
 						if(eni[i2] == 0) {
-							enx[i2]=1000+j*80;eny[i2]=a;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + iti;seten(i2);i2 = 50;
+							enx[i2]=1000+j*80;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
+							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
@@ -202,9 +202,9 @@ namespace bridaza
 				for(int j = 0;j < 20;j++){
 					for(int i2 = 0;i2 < 50;i2 = i2 + 1) {
 						if(eni[i2] == 0) {
-							a = r.Next(40,520);int iti = r.Next(4)*15;
-							enx[i2]=1000+j*40;eny[i2]=a;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + iti;seten(i2);i2 = 50;
+							spawnY = r.Next(40,520);int kindOffset = r.Next(4)*15;
+							enx[i2]=1000+j*40;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
+							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
@@ -212,19 +212,19 @@ namespace bridaza
 				for(int j = 0;j < 20;j++){
 					for(int i2 = 0;i2 < 50;i2 = i2 + 1) {
 						if(eni[i2] == 0) {
-							a = r.Next(40,520);int iti = r.Next(4)*15;
-							enx[i2]=1000+j*40;eny[i2]=a;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + iti;seten(i2);i2 = 50;
+							spawnY = r.Next(40,520);int kindOffset = r.Next(4)*15;
+							enx[i2]=1000+j*40;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
+							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
 			}else if(i == 8150 || i == 8151 || i == 8300 || i == 8301 || i == 8450 || i == 8451 || i == 8600 || i == 8601) {
-				a = r.Next(40,520);int iti = r.Next(4)*15;
+				spawnY = r.Next(40,520);int kindOffset = r.Next(4)*15;
 				for(int j = 0;j < 6;j++){
 					for(int i2 = 0;i2 < 50;i2 = i2 + 1) {
 						if(eni[i2] == 0) {
-							enx[i2]=1000+j*80;eny[i2]=a;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + iti;seten(i2);i2 = 50;
+							enx[i2]=1000+j*80;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
+							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
@@ -232,23 +232,23 @@ namespace bridaza
 				for(int j = 0;j < 20;j++){
 					for(int i2 = 0;i2 < 50;i2 = i2 + 1) {
 						if(eni[i2] == 0) {
-							a = r.Next(40,520);int iti = r.Next(4)*15;
-							enx[i2]=1000+j*40;eny[i2]=a;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + iti;seten(i2);i2 = 50;
+							spawnY = r.Next(40,520);int kindOffset = r.Next(4)*15;
+							enx[i2]=1000+j*40;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
+							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
 			}
 		}
 		public static void setent2(int i) {
-			int a;int iti2;
+			int spawnY;
 			if(i == 150 || i == 300 || i == 450 || i == 600 || i == 1150 || i == 1300 || i == 1450 || i == 1600) {
-				a = r.Next(40,520);int iti = r.Next(4)*15;
+				spawnY = r.Next(40,520);int kindOffset = r.Next(4)*15;
 				for(int j = 0;j < 6;j++){
 					for(int i2 = 0;i2 < 50;i2 = i2 + 1) {
 						if(eni[i2] == 0) {
-							enx[i2]=1000+j*80;eny[i2]=a;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + iti;seten(i2);i2 = 50;
+							enx[i2]=1000+j*80;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
+							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
@@ -256,19 +256,19 @@ namespace bridaza
 				for(int j = 0;j < 20;j++){
 					for(int i2 = 0;i2 < 50;i2 = i2 + 1) {
 						if(eni[i2] == 0) {
-							a = r.Next(40,520);int iti = r.Next(4)*15;
-							enx[i2]=1000+j*40;eny[i2]=a;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + iti;seten(i2);i2 = 50;
+							spawnY = r.Next(40,520);int kindOffset = r.Next(4)*15;
+							enx[i2]=1000+j*40;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
+							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
 			}else if(i == 2150 || i == 2151 || i == 2300 || i == 2301 || i == 2450 || i == 2451 || i == 2600 || i == 2601) {
-				a = r.Next(40,520);int iti = r.Next(4)*15;
+				spawnY = r.Next(40,520);int kindOffset = r.Next(4)*15;
 				for(int j = 0;j < 6;j++){
 					for(int i2 = 0;i2 < 50;i2 = i2 + 1) {
 						if(eni[i2] == 0) {
-							enx[i2]=1000+j*80;eny[i2]=a;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + iti;seten(i2);i2 = 50;
+							enx[i2]=1000+j*80;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
+							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
@@ -276,19 +276,19 @@ namespace bridaza
 				for(int j = 0;j < 20;j++){
 					for(int i2 = 0;i2 < 50;i2 = i2 + 1) {
 						if(eni[i2] == 0) {
-							a = r.Next(40,520);int iti = r.Next(4)*15;
-							enx[i2]=1000+j*40;eny[i2]=a;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + iti;seten(i2);i2 = 50;
+							spawnY = r.Next(40,520);int kindOffset = r.Next(4)*15;
+							enx[i2]=1000+j*40;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
+							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
 			}else if(i == 3150 || i == 3300 || i == 3450 || i == 3600 || i == 4150 || i == 4300 || i == 4450 || i == 4600) {
-				a = r.Next(40,520);iti2 = r.Next(4)*15;
+				spawnY = r.Next(40,520);int kindOffset = r.Next(4)*15;
 				for(int j = 0;j < 6;j++){
 					for(int i2 = 0;i2 < 50;i2 = i2 + 1) {
 						if(eni[i2] == 0) {
-							enx[i2]=1000+j*80;eny[i2]=a;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + iti2;seten(i2);i2 = 50;
+							enx[i2]=1000+j*80;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
+							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
@@ -296,19 +296,19 @@ namespace bridaza
 				for(int j = 0;j < 20;j++){
 					for(int i2 = 0;i2 < 50;i2 = i2 + 1) {
 						if(eni[i2] == 0) {
-							a = r.Next(40,520);int iti = r.Next(4)*15;
-							enx[i2]=1000+j*40;eny[i2]=a;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + iti;seten(i2);i2 = 50;
+							spawnY = r.Next(40,520);int kindOffset = r.Next(4)*15;
+							enx[i2]=1000+j*40;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
+							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
 			}else if(i == 5150 || i == 5151 || i == 5300 || i == 5301 || i == 5450 || i == 5451 || i == 5600 || i == 5601) {
-				a = r.Next(40,520);int iti = r.Next(4)*15;
+				spawnY = r.Next(40,520);int kindOffset = r.Next(4)*15;
 				for(int j = 0;j < 6;j++){
 					for(int i2 = 0;i2 < 50;i2 = i2 + 1) {
 						if(eni[i2] == 0) {
-							enx[i2]=1000+j*80;eny[i2]=a;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + iti;seten(i2);i2 = 50;
+							enx[i2]=1000+j*80;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
+							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
@@ -316,19 +316,19 @@ namespace bridaza
 				for(int j = 0;j < 20;j++){
 					for(int i2 = 0;i2 < 50;i2 = i2 + 1) {
 						if(eni[i2] == 0) {
-							a = r.Next(40,520);int iti = r.Next(4)*15;
-							enx[i2]=1000+j*40;eny[i2]=a;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + iti;seten(i2);i2 = 50;
+							spawnY = r.Next(40,520);int kindOffset = r.Next(4)*15;
+							enx[i2]=1000+j*40;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
+							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
 			}else if(i == 6150 || i == 6300 || i == 6450 || i == 6600 || i == 7150 || i == 7300 || i == 7450 || i == 7600) {
-				a = r.Next(40,520);int iti = r.Next(4)*15;
+				spawnY = r.Next(40,520);int kindOffset = r.Next(4)*15;
 				for(int j = 0;j < 6;j++){
 					for(int i2 = 0;i2 < 50;i2 = i2 + 1) {
 						if(eni[i2] == 0) {
-							enx[i2]=1000+j*80;eny[i2]=a;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + iti;seten(i2);i2 = 50;
+							enx[i2]=1000+j*80;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
+							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
@@ -336,9 +336,9 @@ namespace bridaza
 				for(int j = 0;j < 20;j++){
 					for(int i2 = 0;i2 < 50;i2 = i2 + 1) {
 						if(eni[i2] == 0) {
-							a = r.Next(40,520);int iti = r.Next(4)*15;
-							enx[i2]=1000+j*40;eny[i2]=a;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + iti;seten(i2);i2 = 50;
+							spawnY = r.Next(40,520);int kindOffset = r.Next(4)*15;
+							enx[i2]=1000+j*40;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
+							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
@@ -346,19 +346,19 @@ namespace bridaza
 				for(int j = 0;j < 20;j++){
 					for(int i2 = 0;i2 < 50;i2 = i2 + 1) {
 						if(eni[i2] == 0) {
-							a = r.Next(40,520);int iti = r.Next(4)*15;
-							enx[i2]=1000+j*40;eny[i2]=a;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + iti;seten(i2);i2 = 50;
+							spawnY = r.Next(40,520);int kindOffset = r.Next(4)*15;
+							enx[i2]=1000+j*40;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
+							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
 			}else if(i == 8150 || i == 8151 || i == 8300 || i == 8301 || i == 8450 || i == 8451 || i == 8600 || i == 8601) {
-				a = r.Next(40,520);int iti = r.Next(4)*15;
+				spawnY = r.Next(40,520);int kindOffset = r.Next(4)*15;
 				for(int j = 0;j < 6;j++){
 					for(int i2 = 0;i2 < 50;i2 = i2 + 1) {
 						if(eni[i2] == 0) {
-							enx[i2]=1000+j*80;eny[i2]=a;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + iti;seten(i2);i2 = 50;
+							enx[i2]=1000+j*80;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
+							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
@@ -366,9 +366,9 @@ namespace bridaza
 				for(int j = 0;j < 20;j++){
 					for(int i2 = 0;i2 < 50;i2 = i2 + 1) {
 						if(eni[i2] == 0) {
-							a = r.Next(40,520);int iti = r.Next(4)*15;
-							enx[i2]=1000+j*40;eny[i2]=a;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + iti;seten(i2);i2 = 50;
+							spawnY = r.Next(40,520);int kindOffset = r.Next(4)*15;
+							enx[i2]=1000+j*40;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
+							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}

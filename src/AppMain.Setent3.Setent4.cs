@@ -58,17 +58,17 @@ namespace bridaza
                 case 8451:
                 case 8600:
                 case 8601:
-                    int y = r.Next(40, 520);
-                    int dir = r.Next(3)*15;
+                    int spawnY = r.Next(40, 520);
+                    int kindOffset = r.Next(3)*15;
                     for (int j = 0; j < 6; j++)
                     {
                         for(int k=0;k<50;k++){
                             if(eni[k]==0){
                                 enx[k] = 1000+j*80;
-                                eny[k]=y;
+                                eny[k]=spawnY;
                                 enz[k]=1;
                                 ene[k].Rotation = Vector2.Rotation(0);
-                                eni[k] = (r.Next(4) * 3) + 90 + dir;
+                                eni[k] = (r.Next(4) * 3) + 90 + kindOffset;
                                 seten(k);
                                 k=50;
                             }
@@ -87,13 +87,13 @@ namespace bridaza
                     for(int j=0; j<20;j++){
                         for(int k=0;k<50;k++){
                             if(eni[k]==0){
-                                y = r.Next(40, 520);
-                                dir = r.Next(3)*15;
+                                spawnY = r.Next(40, 520);
+                                kindOffset = r.Next(3)*15;
                                 enx[k] = 1000+j*40;
-                                eny[k]=y;
+                                eny[k]=spawnY;
                                 enz[k]=1;
                                 ene[k].Rotation = Vector2.Rotation(0);
-                                eni[k] = (r.Next(4) * 3) + 90 + dir;
+                                eni[k] = (r.Next(4) * 3) + 90 + kindOffset;
                                 seten(k);
                                 k=50;
                             }
@@ -211,17 +211,17 @@ namespace bridaza
                 case 8451:
                 case 8600:
                 case 8601:
-                    int y = r.Next(40, 520);
-                    int dir = r.Next(3)*15;
+                    int spawnY = r.Next(40, 520);
+                    int kindOffset = r.Next(3)*15;
                     for (int j = 0; j < 6; j++)
                     {
                         for(int k=0;k<50;k++){
                             if(eni[k]==0){
                                 enx[k] = 1000+j*80;
-                                eny[k]=y;
+                                eny[k]=spawnY;
                                 enz[k]=1;
                                 ene[k].Rotation = Vector2.Rotation(0);
-                                eni[k] = (r.Next(4) * 3) + 90 + dir;
+                                eni[k] = (r.Next(4) * 3) + 90 + kindOffset;
                                 seten(k);
                                 k=50;
                             }
@@ -233,13 +233,13 @@ namespace bridaza
                     for(int j=0; j<20;j++){
                         for(int k=0;k<50;k++){
                             if(eni[k]==0){
-                                y = r.Next(40, 520);
-                                dir = r.Next(3)*15;
+                                spawnY = r.Next(40, 520);
+                                kindOffset = r.Next(3)*15;
                                 enx[k] = 1000+j*40;
-                                eny[k]=y;
+                                eny[k]=spawnY;
                                 enz[k]=1;
                                 ene[k].Rotation = Vector2.Rotation(0);
-                                eni[k] = (r.Next(4) * 3) + 90 + dir;
+                                eni[k] = (r.Next(4) * 3) + 90 + kindOffset;
                                 seten(k);
                                 k=50;
                             }
