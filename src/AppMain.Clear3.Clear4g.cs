@@ -3,6 +3,7 @@ using Sce.PlayStation.Core.Environment;
 using Sce.PlayStation.Core.Graphics;
 using Sce.PlayStation.Core.Input;
 using Sce.PlayStation.Core.Audio;
+using Sce.PlayStation.Core.Imaging;
 using Sce.PlayStation.HighLevel.GameEngine2D;
 using Sce.PlayStation.HighLevel.GameEngine2D.Base;
 
@@ -47,7 +48,7 @@ namespace bridaza
 				ttl[3].TileIndex1D = 12;
 				ttl[3].Scale = new Vector2(10.0f,10.0f);
 				fm.Dispose();
-				fm = new FontMap(new Sce.PlayStation.Core.Imaging.Font(Sce.PlayStation.Core.Imaging.FontAlias.System, 24, Sce.PlayStation.Core.Imaging.FontStyle.Bold), "ねこ：こっちの水は塩っぱいぞっとにゃ･･･" + "第三章クリア。次のミッションに移行します！幸運を　abcdefghijklmnopqrstuvwxyz.ABCDEFGHIJKLMNOPQRSTUVWXYZ:, 01234567890.-*!?'", 2048);
+				fm = new FontMap(new Font(FontAlias.System, 24, FontStyle.Bold), "ねこ：こっちの水は塩っぱいぞっとにゃ･･･" + "第三章クリア。次のミッションに移行します！幸運を　abcdefghijklmnopqrstuvwxyz.ABCDEFGHIJKLMNOPQRSTUVWXYZ:, 01234567890.-*!?'", 2048);
 				lb.FontMap = fm;
 				scene.AddChild(lb);
 				lb.Position = new Vector2(60.0f,480.0f);
@@ -184,7 +185,7 @@ namespace bridaza
 				bgmPlayer.Play();
 				bgmPlayer.Loop = true;
 				fm.Dispose();
-				fm = new FontMap(new Sce.PlayStation.Core.Imaging.Font(Sce.PlayStation.Core.Imaging.FontAlias.System, 24, Sce.PlayStation.Core.Imaging.FontStyle.Bold), "第四章　狩猟とある人気食品の材料が尽きようとしている。" +
+				fm = new FontMap(new Font(FontAlias.System, 24, FontStyle.Bold), "第四章　狩猟とある人気食品の材料が尽きようとしている。" +
 				                    	"それはそれで仕方が無いのだが、早朝にその食材となる巨大生物が現れるとの情報が入った。出来ることはあるのだ、是非ともそれをゲットしてきたまえ。　" + 
 				                        "abcdefghijklmnopqrstuvwxyz.ABCDEFGHIJKLMNOPQRSTUVWXYZ:, 01234567890.-*!", 2048);
 				lb.FontMap = fm;

@@ -18,67 +18,67 @@ namespace bridaza
 			{
 				case 0:
 					fm.Dispose();
-					fm = new FontMap(new Sce.PlayStation.Core.Imaging.Font(FontAlias.System, 24, FontStyle.Bold), "左アナログスティックで猫を操作し、右スティックを右へ入力することで弾を放ちます。敵を攻撃してみて下さい　敵もしくは敵弾に接触すればダメージを受け猫は仰け反ります"
+					fm = new FontMap(new Font(FontAlias.System, 24, FontStyle.Bold), "左アナログスティックで猫を操作し、右スティックを右へ入力することで弾を放ちます。敵を攻撃してみて下さい　敵もしくは敵弾に接触すればダメージを受け猫は仰け反ります"
                         + "回転している間は追撃を受けませんその隙に安全地帯へ誘導してくださいabcdefghijklmnopqrstuvwxyz.ABCDEFGHIJKLMNOPQRSTUVWXYZ:, 01234567890.-*n" , 2048);
                    	lb.FontMap = fm;
 					break;
 				
 				case 2:
 					fm.Dispose();
-					fm = new FontMap(new Sce.PlayStation.Core.Imaging.Font(FontAlias.System, 24, FontStyle.Bold), "敵を打ち落とすと、全七種類のフルーツを落とします。猫がこれを取得することでスコアに加算されます。1つ各フルーツは1ポイントですが、連続で同じ種類を取ることで倍加されます。（最大7回）"
+					fm = new FontMap(new Font(FontAlias.System, 24, FontStyle.Bold), "敵を打ち落とすと、全七種類のフルーツを落とします。猫がこれを取得することでスコアに加算されます。1つ各フルーツは1ポイントですが、連続で同じ種類を取ることで倍加されます。（最大7回）"
                         + "　※　今の状況は説明用です。本編では敵を倒さないとアイテムは出てきません。abcdefghijklmnopqrstuvwxyz.ABCDEFGHIJKLMNOPQRSTUVWXYZ:, 01234567890.-*n() " , 2048);
                    	lb.FontMap = fm;
 					break;
 					
 				case 5:
 					fm.Dispose();
-					fm = new FontMap(new Sce.PlayStation.Core.Imaging.Font(FontAlias.System, 24, FontStyle.Bold), "敵はフルーツ以外にも落とします。猫の飛行状態維持に不可欠ですので、なるべく逃さないように取りましょう。また、Rボタンを押すことで使用してスピードを上げることが出来ます"
+					fm = new FontMap(new Font(FontAlias.System, 24, FontStyle.Bold), "敵はフルーツ以外にも落とします。猫の飛行状態維持に不可欠ですので、なるべく逃さないように取りましょう。また、Rボタンを押すことで使用してスピードを上げることが出来ます"
                    		+ "　敵の攻撃を受けることでレベルは下がってしまいますレベルが1の時であればゲーム終了となるので注意して下さいがある内は1以上にしておきましょうabcdefghijklmnopqrstuvwxyz.ABCDEFGHIJKLMNOPQRSTUVWXYZ:, 01234567890.-*n" , 2048);
                    	lb.FontMap = fm;
 					break;
 					
 				case 7:
 					fm.Dispose();
-					fm = new FontMap(new Sce.PlayStation.Core.Imaging.Font(FontAlias.System, 24, FontStyle.Bold), "しかしながら、レベルアップには一定のルールがあります。スピードを上げるには表示中のと同じ数のが必要とななるので　見方を変えればレベルが4の時に攻撃を受けると"
+					fm = new FontMap(new Font(FontAlias.System, 24, FontStyle.Bold), "しかしながら、レベルアップには一定のルールがあります。スピードを上げるには表示中のと同じ数のが必要とななるので　見方を変えればレベルが4の時に攻撃を受けると"
                    		+ "実質上3のWingを失くすことと同等です。Ｒボタンの使用は計画的にしましょうabcdefghijklmnopqrstuvwxyz.ABCDEFGHIJKLMNOPQRSTUVWXYZ:, 01234567890.-*n" , 2048);
                    	lb.FontMap = fm;
 					break;
 				
 				case 9:
 					fm.Dispose();
-					fm = new FontMap(new Sce.PlayStation.Core.Imaging.Font(FontAlias.System, 24, FontStyle.Bold), "また、敵は猫の攻撃を補助する仔も落としのうち種まで引き連れることが出来ます。種目を取ると一種目が排除されますが　2つのうちの1つが同じ種類であるならば、その一方は補強更新されます。"
+					fm = new FontMap(new Font(FontAlias.System, 24, FontStyle.Bold), "また、敵は猫の攻撃を補助する仔も落としのうち種まで引き連れることが出来ます。種目を取ると一種目が排除されますが　2つのうちの1つが同じ種類であるならば、その一方は補強更新されます。"
                    		+ "一定のレベルで成長は止まりますが、先の種類を残したい場合にも役立ちますabcdefghijklmnopqrstuvwxyz.ABCDEFGHIJKLMNOPQRSTUVWXYZ:, 01234567890.-*n" , 2048);
                    	lb.FontMap = fm;
 					break;
 				
 				case 11:
 					fm.Dispose();
-					fm = new FontMap(new Sce.PlayStation.Core.Imaging.Font(FontAlias.System, 24, FontStyle.Bold), "第一に、雉トラ猫は発射速度を上げます。特別な操作はありませんが、他の仔猫との組み合わせによっては弱冠性能が落ちます　各仔猫の能力を見てみましょうabcdefghijklmnopqrstuvwxyz.ABCDEFGHIJKLMNOPQRSTUVWXYZ:, 01234567890.-*n" , 2048);
+					fm = new FontMap(new Font(FontAlias.System, 24, FontStyle.Bold), "第一に、雉トラ猫は発射速度を上げます。特別な操作はありませんが、他の仔猫との組み合わせによっては弱冠性能が落ちます　各仔猫の能力を見てみましょうabcdefghijklmnopqrstuvwxyz.ABCDEFGHIJKLMNOPQRSTUVWXYZ:, 01234567890.-*n" , 2048);
                    	lb.FontMap = fm;
 					break;
 					
 				case 13:
 					fm.Dispose();
-					fm = new FontMap(new Sce.PlayStation.Core.Imaging.Font(FontAlias.System, 24, FontStyle.Bold), "第二に、白黒猫は弾の攻撃範囲を拡張します。特別な操作はありません　abcdefghijklmnopqrstuvwxyz.ABCDEFGHIJKLMNOPQRSTUVWXYZ:, 01234567890.-*n" , 2048);
+					fm = new FontMap(new Font(FontAlias.System, 24, FontStyle.Bold), "第二に、白黒猫は弾の攻撃範囲を拡張します。特別な操作はありません　abcdefghijklmnopqrstuvwxyz.ABCDEFGHIJKLMNOPQRSTUVWXYZ:, 01234567890.-*n" , 2048);
                    	lb.FontMap = fm;
 					break;
 					
 				case 15:
 					fm.Dispose();
-					fm = new FontMap(new Sce.PlayStation.Core.Imaging.Font(FontAlias.System, 24, FontStyle.Bold), "第三に、灰色猫は発射角度を拡張します。右アナログスティックの垂直軸入力で調節します　水平を維持したい場合は、Ｌボタンを押し続けて下さいabcdefghijklmnopqrstuvwxyz.ABCDEFGHIJKLMNOPQRSTUVWXYZ:, 01234567890.-*n" , 2048);
+					fm = new FontMap(new Font(FontAlias.System, 24, FontStyle.Bold), "第三に、灰色猫は発射角度を拡張します。右アナログスティックの垂直軸入力で調節します　水平を維持したい場合は、Ｌボタンを押し続けて下さいabcdefghijklmnopqrstuvwxyz.ABCDEFGHIJKLMNOPQRSTUVWXYZ:, 01234567890.-*n" , 2048);
                    	lb.FontMap = fm;
 					break;
 					
 				case 17:
 					fm.Dispose();
-					fm = new FontMap(new Sce.PlayStation.Core.Imaging.Font(FontAlias.System, 24, FontStyle.Bold), "第四に、三毛猫は後方射撃をします。右アナログスティックの垂直軸入力で調節します　"
+					fm = new FontMap(new Font(FontAlias.System, 24, FontStyle.Bold), "第四に、三毛猫は後方射撃をします。右アナログスティックの垂直軸入力で調節します　"
                    		+ "右アナログスティックを左へ入力して下さい最初は弾の飛距離が短いですがレベルを上げると延長されます。他にも･･･abcdefghijklmnopqrstuvwxyz.ABCDEFGHIJKLMNOPQRSTUVWXYZ:, 01234567890.-*n" , 2048);
                    	lb.FontMap = fm;
 					break;
 				
 				case 19:
 					fm.Dispose();
-					fm = new FontMap(new Sce.PlayStation.Core.Imaging.Font(FontAlias.System, 24, FontStyle.Bold), "ここで仔猫の組み合わせを試して下さい。最後に習うより慣れろです。進行方向に仔猫がいる場合、Ｌボタンを押し続けることで回避できます"
+					fm = new FontMap(new Font(FontAlias.System, 24, FontStyle.Bold), "ここで仔猫の組み合わせを試して下さい。最後に習うより慣れろです。進行方向に仔猫がいる場合、Ｌボタンを押し続けることで回避できます"
                    		+ "　仔猫は手放されるとレベルがひとつ下がるので闇雲に入れ替えることはお勧めしません。abcdefghijklmnopqrstuvwxyz.ABCDEFGHIJKLMNOPQRSTUVWXYZ:, 01234567890.-*n" , 2048);
                    	lb.FontMap = fm;
 					break;
