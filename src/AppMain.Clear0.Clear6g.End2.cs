@@ -207,7 +207,7 @@ namespace bridaza
 		scene.RemoveChild(lb,false);
 		fm.Dispose();
 		cd.Scale = new Vector2(1.0f,1.0f);
-		Initialize0();
+		InitializeTitle();
 		return;
 		}
 

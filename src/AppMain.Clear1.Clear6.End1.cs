@@ -207,7 +207,7 @@ namespace bridaza
 					scn=0; 
 					lb.Text=""; fm.Dispose();scene.AddChild(sl[3]);for(int i=0;i<5;i++){ ttl[i].TileIndex1D=0;}
 					
-					scene.RemoveChild(lb,false); fm.Dispose();Initialize0();
+					scene.RemoveChild(lb,false); fm.Dispose();InitializeTitle();
 					
 					
 	}

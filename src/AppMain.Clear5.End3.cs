@@ -439,7 +439,7 @@ namespace bridaza
 					scene.RemoveChild(lb, false);
 					fm.Dispose();
 
-					Initialize0();
+					InitializeTitle();
 				}
 		
 		}

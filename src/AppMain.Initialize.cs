@@ -304,11 +304,11 @@ namespace bridaza
 			//文字列表示
 			lb=new Label();
 			//説明文
-			Initialize0();
+			InitializeTitle();
 			Director.Instance.RunWithScene(scene, true);
 		}
 
-        public static void Initialize0()
+        public static void InitializeTitle()
         {
 			if(mrmd[3]>0)
 			{
@@ -320,10 +320,10 @@ namespace bridaza
 			lsc.Position=new Vector2(220, 490);
 			scene.AddChild(lsc);
 			lsc.Text = ""+hsc;
-			line0();
+			prologueText();
 		}
 
-		public static void line0()
+		public static void prologueText()
 		{
 			fm=new FontMap(new Font(FontAlias.System, 24, FontStyle.Regular),"序章　遊び方ここは女性専用の海岸であり、男子禁制のリラックススペースとなっている。\tしかしながら、ここで起こるであろう色々な事件は女性だけでは片付けられない。そこで男手の代わりとして、我等が海猫にパトロールを任せることとなったのである。abcdefghijklmnopqrstuvwxyz.ABCDEFGHIJKLMNOPQRSTUVWXYZ:, 01234567890.-*n",2048);
 			lb.FontMap=fm;
@@ -331,7 +331,7 @@ namespace bridaza
 			lb.Text="                                        序章　遊び方\n\n　ここは女性専用の海岸であり、男子禁制のリラックススペースとなっている。\nしかしながら、ここで起こるであろう色々な事件は女性だけでは片付けられない。\nそこで我等が海猫にパトロールを任せることとなったのである。\n\n　　　　　　　　　　　　　Prologue  How to Play\n\n     This seashore is for exclusive use of women, and the relaxation\n  space closed to mens. However, if something wrong happenns,\n  it can not be settled only in women. Therefore, it is the very time\n  for our flying seacat to help them keeping their safer lives here.\n\n*Note: Seacat is a name of British missiles in common sense. \nIf it gets directly translated in Japanese, it means a kind of sea gulls.\nHowever it is only a cat in this game. Do not ask why it can fly.";
 		}
 
-		public static void line1()
+		public static void oscText()
 		{
 			fm=new FontMap(new Font(FontAlias.System, 24, FontStyle.Regular),"このモードをオンにすると右スティックの入力なしで弾が自動的に水平発射されます。 　つまりＲボタンが常時に押されていることになり、仔猫ユニットが取れない状態となります。仔猫ユニットを取得したい場合や弾を任意の方向に発射したい場合は右スティックを入力してください。◎□abcdefghijklmnopqrstuvwxyz.ABCDEFGHIJKLMNOPQRSTUVWXYZ:, 01234567890.-*n",2048);
 			lb.FontMap=fm;
@@ -341,7 +341,7 @@ namespace bridaza
 		//--------------------------------------------------
 		// ゲーム開始
 		//--------------------------------------------------
-		public static void Initialize2()
+		public static void InitializeGame()
 		{
 			//Ｙ座標
 			y=300;

@@ -68,9 +68,9 @@ namespace bridaza
 		
 		static Random r=new Random();
 
-		public static void Initialize1 ()
+		public static void InitializeSprites ()
 		{
-			Initialize2();
+			InitializeGame();
 			tretex =new TextureInfo(new Texture2D("/Application/g/tre3.png", false),new Vector2i(8,4));
 			setre(0);
 			texture_info = new TextureInfo(new Texture2D("/Application/g/doraG.png", false),new Vector2i(15,14));

@@ -98,7 +98,7 @@ namespace bridaza
 		            ttl[0].TileIndex1D = 13;
 		            lb.Text = "";
 		            fm.Dispose();
-		            line1();
+		            oscText();
 		            scene.AddChild( lb );
 				} else if( sk==1 && op==20) {
 		            op=0;
@@ -109,7 +109,7 @@ namespace bridaza
 		            ttl[4].TileIndex1D = 10;
 		            lb.Text = "";
 		            fm.Dispose();
-		            Initialize0();
+		            InitializeTitle();
 		            scene.RemoveChild( lb, false );
 		        } else  if( ck==1 && op==20) {
 		            op=0;
@@ -120,7 +120,7 @@ namespace bridaza
 		            ttl[4].TileIndex1D = 10;
 		            lb.Text = "";
 		            fm.Dispose();
-		            Initialize0();
+		            InitializeTitle();
 		            scene.RemoveChild( lb, false );
 		        } else if( sk==1 && op==0 && mrmd[3]>0) {
 					op=1;
@@ -146,10 +146,10 @@ namespace bridaza
 					op++;
 				} if (op==15 && mrmd[2]==0) {
 					op++;
-					Initialize1();
+					InitializeSprites();
 				}else if (op==15 && mrmd[2]==1) {
 					op++;
-					Initialize2();
+					InitializeGame();
 					t1 = 0.0f;
 				}
 				if (op==16 && ck==1 && mrmd[2]==0) {
@@ -181,7 +181,7 @@ namespace bridaza
 				} else if (op==16) {
 					ttl[1].TileIndex1D = 2;
 				} if (op>49) {
-					Update1();
+					UpdatePlay();
 				} else if(op==49) {
 					clear0();
 				} else if(op==48) {
@@ -218,7 +218,7 @@ namespace bridaza
 			}
 		}
 		
-		public static void Update1() {
+		public static void UpdatePlay() {
 			GamePadData data0 = GamePad.GetData(0);
 			if(t3 > 0.0f) {
 				t3 += (FMath.Pi/60);
