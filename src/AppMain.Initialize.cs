@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Text;
 using Sce.PlayStation.Core;
 using Sce.PlayStation.Core.Audio;
 using Sce.PlayStation.Core.Graphics;

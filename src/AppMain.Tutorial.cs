@@ -1,11 +1,9 @@
-using System;
 using Sce.PlayStation.HighLevel.GameEngine2D;
 using Sce.PlayStation.HighLevel.GameEngine2D.Base;
 using Sce.PlayStation.Core;
 using Sce.PlayStation.Core.Audio;
 using Sce.PlayStation.Core.Imaging;
 using Sce.PlayStation.Core.Input;
-using Math = Sce.PlayStation.HighLevel.GameEngine2D.Base.Math;
 
 namespace bridaza
 {
