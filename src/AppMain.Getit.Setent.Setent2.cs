@@ -94,7 +94,7 @@ namespace bridaza
 					for(int i2 = 0;i2 < 50;i2 = i2 + 1) {
 						if(eni[i2] == 0) {
 							enx[i2]=1000+j*80;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
+							eni[i2] = r.Next(4) * 3 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
@@ -104,7 +104,7 @@ namespace bridaza
 						if(eni[i2] == 0) {
 							spawnY = r.Next(40,520);int kindOffset = r.Next(4)*15;
 							enx[i2]=1000+j*40;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
+							eni[i2] = r.Next(4) * 3 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
@@ -114,7 +114,7 @@ namespace bridaza
 					for(int i2 = 0;i2 < 50;i2 = i2 + 1) {
 						if(eni[i2] == 0) {
 							enx[i2]=1000+j*80;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
+							eni[i2] = r.Next(4) * 3 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
@@ -124,7 +124,7 @@ namespace bridaza
 						if(eni[i2] == 0) {
 							spawnY = r.Next(40,520);int kindOffset = r.Next(4)*15;
 							enx[i2]=1000+j*40;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
+							eni[i2] = r.Next(4) * 3 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
@@ -134,7 +134,7 @@ namespace bridaza
 					for(int i2 = 0;i2 < 50;i2 = i2 + 1) {
 						if(eni[i2] == 0) {
 							enx[i2]=1000+j*80;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
+							eni[i2] = r.Next(4) * 3 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
@@ -144,7 +144,7 @@ namespace bridaza
 						if(eni[i2] == 0) {
 							spawnY = r.Next(40,520);int kindOffset = r.Next(4)*15;
 							enx[i2]=1000+j*40;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
+							eni[i2] = r.Next(4) * 3 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
@@ -154,7 +154,7 @@ namespace bridaza
 					for(int i2 = 0;i2 < 50;i2 = i2 + 1) {
 						if(eni[i2] == 0) {
 							enx[i2]=1000+j*80;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
+							eni[i2] = r.Next(4) * 3 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
@@ -164,7 +164,7 @@ namespace bridaza
 						if(eni[i2] == 0) {
 							spawnY = r.Next(40,520);int kindOffset = r.Next(4)*15;
 							enx[i2]=1000+j*40;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
+							eni[i2] = r.Next(4) * 3 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
@@ -174,7 +174,7 @@ namespace bridaza
 					for(int i2 = 0;i2 < 50;i2 = i2 + 1) {
 						if(eni[i2] == 0) {
 							enx[i2]=1000+j*80;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
+							eni[i2] = r.Next(4) * 3 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
@@ -184,7 +184,7 @@ namespace bridaza
 						if(eni[i2] == 0) {
 							spawnY = r.Next(40,520);int kindOffset = r.Next(4)*15;
 							enx[i2]=1000+j*40;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
+							eni[i2] = r.Next(4) * 3 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
@@ -194,7 +194,7 @@ namespace bridaza
 					for(int i2 = 0;i2 < 50;i2 = i2 + 1) {
 						if(eni[i2] == 0) {
 							enx[i2]=1000+j*80;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
+							eni[i2] = r.Next(4) * 3 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
@@ -204,7 +204,7 @@ namespace bridaza
 						if(eni[i2] == 0) {
 							spawnY = r.Next(40,520);int kindOffset = r.Next(4)*15;
 							enx[i2]=1000+j*40;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
+							eni[i2] = r.Next(4) * 3 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
@@ -214,7 +214,7 @@ namespace bridaza
 						if(eni[i2] == 0) {
 							spawnY = r.Next(40,520);int kindOffset = r.Next(4)*15;
 							enx[i2]=1000+j*40;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
+							eni[i2] = r.Next(4) * 3 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
@@ -224,7 +224,7 @@ namespace bridaza
 					for(int i2 = 0;i2 < 50;i2 = i2 + 1) {
 						if(eni[i2] == 0) {
 							enx[i2]=1000+j*80;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
+							eni[i2] = r.Next(4) * 3 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
@@ -234,7 +234,7 @@ namespace bridaza
 						if(eni[i2] == 0) {
 							spawnY = r.Next(40,520);int kindOffset = r.Next(4)*15;
 							enx[i2]=1000+j*40;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
+							eni[i2] = r.Next(4) * 3 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
@@ -248,7 +248,7 @@ namespace bridaza
 					for(int i2 = 0;i2 < 50;i2 = i2 + 1) {
 						if(eni[i2] == 0) {
 							enx[i2]=1000+j*80;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
+							eni[i2] = r.Next(4) * 3 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
@@ -258,7 +258,7 @@ namespace bridaza
 						if(eni[i2] == 0) {
 							spawnY = r.Next(40,520);int kindOffset = r.Next(4)*15;
 							enx[i2]=1000+j*40;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
+							eni[i2] = r.Next(4) * 3 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
@@ -268,7 +268,7 @@ namespace bridaza
 					for(int i2 = 0;i2 < 50;i2 = i2 + 1) {
 						if(eni[i2] == 0) {
 							enx[i2]=1000+j*80;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
+							eni[i2] = r.Next(4) * 3 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
@@ -278,7 +278,7 @@ namespace bridaza
 						if(eni[i2] == 0) {
 							spawnY = r.Next(40,520);int kindOffset = r.Next(4)*15;
 							enx[i2]=1000+j*40;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
+							eni[i2] = r.Next(4) * 3 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
@@ -288,7 +288,7 @@ namespace bridaza
 					for(int i2 = 0;i2 < 50;i2 = i2 + 1) {
 						if(eni[i2] == 0) {
 							enx[i2]=1000+j*80;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
+							eni[i2] = r.Next(4) * 3 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
@@ -298,7 +298,7 @@ namespace bridaza
 						if(eni[i2] == 0) {
 							spawnY = r.Next(40,520);int kindOffset = r.Next(4)*15;
 							enx[i2]=1000+j*40;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
+							eni[i2] = r.Next(4) * 3 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
@@ -308,7 +308,7 @@ namespace bridaza
 					for(int i2 = 0;i2 < 50;i2 = i2 + 1) {
 						if(eni[i2] == 0) {
 							enx[i2]=1000+j*80;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
+							eni[i2] = r.Next(4) * 3 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
@@ -318,7 +318,7 @@ namespace bridaza
 						if(eni[i2] == 0) {
 							spawnY = r.Next(40,520);int kindOffset = r.Next(4)*15;
 							enx[i2]=1000+j*40;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
+							eni[i2] = r.Next(4) * 3 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
@@ -328,7 +328,7 @@ namespace bridaza
 					for(int i2 = 0;i2 < 50;i2 = i2 + 1) {
 						if(eni[i2] == 0) {
 							enx[i2]=1000+j*80;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
+							eni[i2] = r.Next(4) * 3 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
@@ -338,7 +338,7 @@ namespace bridaza
 						if(eni[i2] == 0) {
 							spawnY = r.Next(40,520);int kindOffset = r.Next(4)*15;
 							enx[i2]=1000+j*40;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
+							eni[i2] = r.Next(4) * 3 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
@@ -348,7 +348,7 @@ namespace bridaza
 						if(eni[i2] == 0) {
 							spawnY = r.Next(40,520);int kindOffset = r.Next(4)*15;
 							enx[i2]=1000+j*40;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
+							eni[i2] = r.Next(4) * 3 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
@@ -358,7 +358,7 @@ namespace bridaza
 					for(int i2 = 0;i2 < 50;i2 = i2 + 1) {
 						if(eni[i2] == 0) {
 							enx[i2]=1000+j*80;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
+							eni[i2] = r.Next(4) * 3 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}
@@ -368,7 +368,7 @@ namespace bridaza
 						if(eni[i2] == 0) {
 							spawnY = r.Next(40,520);int kindOffset = r.Next(4)*15;
 							enx[i2]=1000+j*40;eny[i2]=spawnY;enz[i2]=1;ene[i2].Rotation = Vector2.Rotation(0.0f);
-							eni[i2] = r.Next(4) * 3 + 0 + 90 + kindOffset;seten(i2);i2 = 50;
+							eni[i2] = r.Next(4) * 3 + 90 + kindOffset;seten(i2);i2 = 50;
 						}
 					}
 				}

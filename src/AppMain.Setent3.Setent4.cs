@@ -68,7 +68,7 @@ namespace bridaza
                                 eny[k]=spawnY;
                                 enz[k]=1;
                                 ene[k].Rotation = Vector2.Rotation(0);
-                                eni[k] = (r.Next(4) * 3) + 90 + kindOffset;
+                                eni[k] = r.Next(4) * 3 + 90 + kindOffset;
                                 seten(k);
                                 k=50;
                             }
@@ -93,7 +93,7 @@ namespace bridaza
                                 eny[k]=spawnY;
                                 enz[k]=1;
                                 ene[k].Rotation = Vector2.Rotation(0);
-                                eni[k] = (r.Next(4) * 3) + 90 + kindOffset;
+                                eni[k] = r.Next(4) * 3 + 90 + kindOffset;
                                 seten(k);
                                 k=50;
                             }
@@ -221,7 +221,7 @@ namespace bridaza
                                 eny[k]=spawnY;
                                 enz[k]=1;
                                 ene[k].Rotation = Vector2.Rotation(0);
-                                eni[k] = (r.Next(4) * 3) + 90 + kindOffset;
+                                eni[k] = r.Next(4) * 3 + 90 + kindOffset;
                                 seten(k);
                                 k=50;
                             }
@@ -239,7 +239,7 @@ namespace bridaza
                                 eny[k]=spawnY;
                                 enz[k]=1;
                                 ene[k].Rotation = Vector2.Rotation(0);
-                                eni[k] = (r.Next(4) * 3) + 90 + kindOffset;
+                                eni[k] = r.Next(4) * 3 + 90 + kindOffset;
                                 seten(k);
                                 k=50;
                             }
