@@ -90,21 +90,21 @@ for (int j=0;j<50;j++)//Strike 0.1.12
 	}
 for (int j=0;j<50;j++)
 	{
-	float enx1=enx[j]+FMath.Sin(eny[j]/10f)*10f-eny[j];
-	if (eni[j]>0&&eni[j]<12&&enx1-20f<tcx+20&&enx1+20f>tcx-20&&eny[j]-20f<tcy+20&&eny[j]+20f>tcy-20)
+	float enemyX=enx[j]+FMath.Sin(eny[j]/10f)*10f-eny[j];
+	if (eni[j]>0&&eni[j]<12&&enemyX-20f<tcx+20&&enemyX+20f>tcx-20&&eny[j]-20f<tcy+20&&eny[j]+20f>tcy-20)
 		{
 		eni[j]+=12;
 		enz[j]=-1;
-		enx[j]=enx1;
+		enx[j]=enemyX;
 		break;
 		}
-	else if (eni[j]>0&&eni[j]<12&&enx1-20f<blx[i]&&enx1+20f>blx[i]&&eny[j]-20f<bly[i]&&eny[j]+20f>bly[i])
+	else if (eni[j]>0&&eni[j]<12&&enemyX-20f<blx[i]&&enemyX+20f>blx[i]&&eny[j]-20f<bly[i]&&eny[j]+20f>bly[i])
 		{
 		blz[i]=2;
 		tbt[i]=0;
 		eni[j]+=12;
 		enz[j]=-1;
-		enx[j]=enx1;
+		enx[j]=enemyX;
 		soundPlayer[1].Play();
 		j=10;
 		}
@@ -141,10 +141,10 @@ if (boy-76f<bly[i]+tbt[i]*12&&boy+76f>bly[i]-tbt[i]*12&&box-127f<blx[i]&&box+127
 			{
 			if (boz>0f)// BOSS live
 				{
-				float boeng=0.002f;
+				float damage=0.002f;
 				if (blr[i]!=0f&&tb>0)
-					{boeng+=0.001f*rd+tbt[i]*0.001f;}
-				boz-=boeng*2f;
+					{damage+=0.001f*rd+tbt[i]*0.001f;}
+				boz-=damage*2f;
 				blz[i]=2;
 				tbt[i]=0;
 				soundPlayer[1].Play();
@@ -154,15 +154,15 @@ if (boy-76f<bly[i]+tbt[i]*12&&boy+76f>bly[i]-tbt[i]*12&&box-127f<blx[i]&&box+127
 			}
 		}
 		
-int bd=0;// Btn Display 
+int tile=0;// Btn Display 
 
-if (tb>0&&(blz[i]==1||blz[i]<0)){if (tb>tbt[i]&&t%2==0){tbt[i]+=1;}bd=24+tbt[i];}
-else if (tb==0&&tbt[i]>0){bd=24+tbt[i];}
-else if (blz[i]==1||blz[i]<0){bd=15;}
-else if (blz[i]>3&&blz[i]<36){bd=16;}
-else if (bd>35){blz[i]=59;bd=16;}
+if (tb>0&&(blz[i]==1||blz[i]<0)){if (tb>tbt[i]&&t%2==0){tbt[i]+=1;}tile=24+tbt[i];}
+else if (tb==0&&tbt[i]>0){tile=24+tbt[i];}
+else if (blz[i]==1||blz[i]<0){tile=15;}
+else if (blz[i]>3&&blz[i]<36){tile=16;}
+else if (tile>35){blz[i]=59;tile=16;}
 
-blt[i].TileIndex1D=bd;
+blt[i].TileIndex1D=tile;
 
 if (tbt[i]>0&&blz[i]==1){blt[i].Rotation=Vector2.Rotation(Math.Pi/-2f);}// triangle
 else if (blz[i]==1){blt[i].Rotation=Vector2.Rotation(Math.Pi*blr[i]);}
@@ -186,9 +186,9 @@ for (int i=0;i<30;i++)
 		tbl[i].Color=new Vector4(1f,1f,1f,1f);
 		}
 	if (tbx[i]>960||tbx[i]<0||tby[i]>544||tby[i]<0){tbx[i]=0;tby[i]=0;tbz[i]=0;tbr[i]=0f;}
-	int tbsz=16;
-	if (tbz[i]==17){tbsz=25;}
-	if (t3==0&&tbx[i]-tbsz<x&&tbx[i]+tbsz>x&&tby[i]-tbsz<y&&tby[i]+tbsz>y)
+	int hitSize=16;
+	if (tbz[i]==17){hitSize=25;}
+	if (t3==0&&tbx[i]-hitSize<x&&tbx[i]+hitSize>x&&tby[i]-hitSize<y&&tby[i]+hitSize>y)
 		{
 		blx[10]=tbx[i];bly[10]=tby[i];blz[10]=2;t3=0.001f;sp-=1;soundPlayer[5].Play();soundPlayer[1].Play();
 		tbx[i]=0;tby[i]=0;tbz[i]=0;tbr[i]=0f;

@@ -196,22 +196,22 @@ namespace bridaza
 				}
 				for (int j = 0; j < 50; j++)
 				{
-					float vx = enx[j] + FMath.Sin(eny[j] / 10) * 10 - eny[j];
+					float enemyX = enx[j] + FMath.Sin(eny[j] / 10) * 10 - eny[j];
 					
-					if(eni[j] > 0 && eni[j] < 12 && vx -20 < tcx + 20 && vx + 20 > tcx - 20 && eny[j] - 20 < tcy + 20 && eny[j] + 20 > tcy - 20)
+					if(eni[j] > 0 && eni[j] < 12 && enemyX -20 < tcx + 20 && enemyX + 20 > tcx - 20 && eny[j] - 20 < tcy + 20 && eny[j] + 20 > tcy - 20)
 					{
 						eni[j] += 12;
 						enz[j] = -1;
-						enx[j] = vx;
+						enx[j] = enemyX;
 						j = 50;
 					}
-					else if(eni[j] > 0 && eni[j] < 12 &&  vx - 20 < blx[i] && vx + 20 > blx[i] && eny[j] - 20 < bly[i] && eny[j] + 20 > bly[i])
+					else if(eni[j] > 0 && eni[j] < 12 &&  enemyX - 20 < blx[i] && enemyX + 20 > blx[i] && eny[j] - 20 < bly[i] && eny[j] + 20 > bly[i])
 					{
 						blz[i] = 2;
 						tbt[i] = 0;
 						eni[j] += 12;
 						enz[j] = -1;
-						enx[j] = vx;
+						enx[j] = enemyX;
 						soundPlayer[1].Play();
 						j = 50;
 					}
@@ -242,19 +242,19 @@ namespace bridaza
 					{
 						if(boz > 0.00f)
 						{
-							float spd = 0.005f;
+							float damage = 0.005f;
 							if(blz[i] < 0)
 							{
-								spd += 0.001f * tbt[i] + 0.001f * bs;
+								damage += 0.001f * tbt[i] + 0.001f * bs;
 							}
-							boz -= spd * 2;
+							boz -= damage * 2;
 							blz[i] = 2;
 							tbt[i] = 0;
 							soundPlayer[1].Play();
 						}
 					}
 				}
-				int s = 0;
+				int tile = 0;
 				if(tb > 0 && (blz[i] == 1 || blz[i] < 0))
 				{
 					if(tb > tbt[i])
@@ -264,26 +264,26 @@ namespace bridaza
 							tbt[i] += 1;
 						}
 					}
-					s = 24 + tbt[i];
+					tile = 24 + tbt[i];
 				}
 				else if(tb == 0 && tbt[i] > 0)
 				{
-					s = 24 + tbt[i];
+					tile = 24 + tbt[i];
 				}
 				else if(blz[i] == 1 || blz[i] < 0)
 				{
-					s = 15;
+					tile = 15;
 				}
 				else if(blz[i] > 3 && blz[i] < 36)
 				{
-					s = 16;
+					tile = 16;
 				}
-				else if(s > 35)
+				else if(tile > 35)
 				{
 					blz[i] = 59;
-					s = 16;
+					tile = 16;
 				}
-				blt[i].TileIndex1D = s;
+				blt[i].TileIndex1D = tile;
 				if(tbt[i] > 0 && blz[i] == 1)
 				{
 					blt[i].Rotation = Vector2.Rotation(Math.Pi / -2);
@@ -398,12 +398,12 @@ namespace bridaza
 						}
 					}
 				}
-			int rad = 16;
+			int hitSize = 16;
 			if(tbz[i] == 23)
 			{
-				rad = 25;
+				hitSize = 25;
 			}
-			if(t3 == 0.0f && tbx[i] - rad < x && tbx[i] + rad > x && tby[i] - rad < y && tby[i] + rad > y)
+			if(t3 == 0.0f && tbx[i] - hitSize < x && tbx[i] + hitSize > x && tby[i] - hitSize < y && tby[i] + hitSize > y)
 			{
 				blx[10] = tbx[i];
 				bly[10] = tby[i];

@@ -15,26 +15,26 @@ namespace bridaza
 		
 		public static void boss400 ()
 		{
-			float ad = 0.00025f * cnt;
-			float bc = 1.0f; //背景の色値
+			float fade = 0.00025f * cnt;
+			float alpha = 1.0f; //背景の色値
 			//上面背景の表示、色変化
 			if (scn==0 && cnt<2000) {
-				bg.Color = new Vector4(0.1f + 1.8f * ad,0.1f + 1.8f * ad,0.1f + 1.8f * ad,1.0f);
+				bg.Color = new Vector4(0.1f + 1.8f * fade,0.1f + 1.8f * fade,0.1f + 1.8f * fade,1.0f);
 				//ALS表示と色変化
 				if (cnt<1000){
-					bc = bc-0.001f*cnt;
+					alpha = alpha-0.001f*cnt;
 				}else if (cnt==1000){
 					cd.TileIndex1D=0;
 					cdy=0;
 					cdz=0;
-					bc = 0;
+					alpha = 0;
 				}else if (cd.TileIndex1D==0){
-					bc = 0.001f*(cnt-1000);
+					alpha = 0.001f*(cnt-1000);
 				}
-				cd.Color = new Vector4(bc,bc,bc,bc);
+				cd.Color = new Vector4(alpha,alpha,alpha,alpha);
 				//星背景色合わせ
-				sl[1].Color = new Vector4(0.1f + 1.8f * ad,0.1f + 1.8f * ad,0.3f + 1.4f * ad,1.0f);
-				sl[2].Color = new Vector4(0.1f + 1.8f * ad,0.1f + 1.8f * ad,0.5f + 1.0f * ad,1.0f);
+				sl[1].Color = new Vector4(0.1f + 1.8f * fade,0.1f + 1.8f * fade,0.3f + 1.4f * fade,1.0f);
+				sl[2].Color = new Vector4(0.1f + 1.8f * fade,0.1f + 1.8f * fade,0.5f + 1.0f * fade,1.0f);
 				}
 			//ゲーム中場面でのオープニング曲
 			if (scn==1){
@@ -147,18 +147,18 @@ namespace bridaza
 				}
 				int ki;
 				for(ki=0;ki<50;ki++){
-					float eyx = enx[ki]+(FMath.Sin(eny[ki]/10)*10) -eny[ki];
-					if (eni[ki]>0 && eni[ki]<12 && eyx-20 < tcx+20 && eyx+20 > tcx-20 && eny[ki]-20 < tcy+20 && eny[ki]+20 > tcy-20){
+					float enemyX = enx[ki]+(FMath.Sin(eny[ki]/10)*10) -eny[ki];
+					if (eni[ki]>0 && eni[ki]<12 && enemyX-20 < tcx+20 && enemyX+20 > tcx-20 && eny[ki]-20 < tcy+20 && eny[ki]+20 > tcy-20){
 						eni[ki]=eni[ki]+12;
 						enz[ki]=-1;
-						enx[ki]=eyx;
+						enx[ki]=enemyX;
 						ki=50;
-					}else if (eni[ki]>0 && eni[ki]<12 && eyx-20 < blx[k] && eyx+20 > blx[k] && eny[ki]-20 < bly[k] && eny[ki]+20 > bly[k]){
+					}else if (eni[ki]>0 && eni[ki]<12 && enemyX-20 < blx[k] && enemyX+20 > blx[k] && eny[ki]-20 < bly[k] && eny[ki]+20 > bly[k]){
 						blz[k]=2;
 						tbt[k]=0;
 						eni[ki]=eni[ki]+12;
 						enz[ki]=-1;
-						enx[ki]=eyx;
+						enx[ki]=enemyX;
 						//オシャレ
 						soundPlayer[1].Play();
 						ki=50;
@@ -217,25 +217,25 @@ namespace bridaza
 						}
 						
 					
-				int bm=0;
+				int tile=0;
 				if (tb>0 && (blz[k]==1 || blz[k]<0)){
 					if(tb>tbt[k]&& t%2==0){
 						tbt[k]=tbt[k]+1;
 					}
-					bm = 24+tbt[k]; 
+					tile = 24+tbt[k]; 
 				}else if(tb == 0 && tbt[k]>0){
-					bm = 24+tbt[k];
+					tile = 24+tbt[k];
 				
 				}else if(blz[k]==1 || blz[k]<0){
-					bm = 15;
+					tile = 15;
 				}else if (blz[k]>3 && blz[k]<36){
-					bm = 16;
-				}else if (bm>35){
+					tile = 16;
+				}else if (tile>35){
 					blz[k]=59;
-					bm =16;
+					tile =16;
 				}
 					
-				blt[k].TileIndex1D = bm;
+				blt[k].TileIndex1D = tile;
 				if (tbt[k]>0 && blz[k]==1){
 					blt[k].Rotation = Vector2.Rotation(Math.Pi/-2);
 				}else if (blz[k]==1){
@@ -327,11 +327,11 @@ namespace bridaza
 					
 					
 				//当たり判定
-				int dora = 16;
+				int hitSize = 16;
 				if (tbz[ia]==19){
-					dora = 25;
+					hitSize = 25;
 				}
-				if (t3==0 && tbx[ia]-dora<x && tbx[ia]+dora>x && tby[ia]-dora<y && tby[ia]+dora>y){
+				if (t3==0 && tbx[ia]-hitSize<x && tbx[ia]+hitSize>x && tby[ia]-hitSize<y && tby[ia]+hitSize>y){
 					blx[10] = tbx[ia];
 					bly[10] = tby[ia];
 					blz[10] = 2;

@@ -13,20 +13,20 @@ namespace bridaza
 	{
 		public static void boss500 () {
 			float d=0.00025f*cnt;
-			float tmp=1f;
+			float alpha=1f;
 			if(scn==0&&cnt<501){
-				tmp-=0.002f*cnt;
-				if(tmp<=0){
+				alpha-=0.002f*cnt;
+				if(alpha<=0){
 					cd.TileIndex1D=3;
 					cdy=30;
 					cdz=1.75f;
 				}
 			}
 			else if(cd.TileIndex1D==3&&cnt<1001){
-				tmp=0.002f*(cnt-500);
+				alpha=0.002f*(cnt-500);
 			}
 			if(scn==0&&cnt<2000){
-				cd.Color=new Vector4(1, 1, 1, tmp);
+				cd.Color=new Vector4(1, 1, 1, alpha);
 			}
 			if(cnt>1800&&cnt<2000&&scn==0&&bgmPlayer.Volume>0.005f){
 				bgmPlayer.Volume-=0.005f;
@@ -56,7 +56,7 @@ namespace bridaza
 					tex[i]-=i-4;
 				}
 			}
-			int j,k,l,m,hitW,hitH;
+			int j,k,l,tile,hitW,hitH;
 			float hitY;
 			for(int i=0;i<11;i++){
 				if(blz[i]==1){
@@ -131,21 +131,21 @@ namespace bridaza
 						}
 					}
 				}
-				float tmp2;
+				float enemyX;
 				for(k=0;k<50;k++){
-					tmp2=enx[k]+FMath.Sin(eny[k]/10f) * 10f-eny[k];
-					if(eni[k]>0&&eni[k]<12&&tmp2-20<tcx+20&&tmp2+20>tcx-20&&eny[k]-20<tcy+20&&eny[k]+20>tcy-20){
+					enemyX=enx[k]+FMath.Sin(eny[k]/10f) * 10f-eny[k];
+					if(eni[k]>0&&eni[k]<12&&enemyX-20<tcx+20&&enemyX+20>tcx-20&&eny[k]-20<tcy+20&&eny[k]+20>tcy-20){
 						eni[k]+=12;
 						enz[k]=-1;
-						enx[k]=tmp2;
+						enx[k]=enemyX;
 						k=50;
 					}
-					else if(eni[k]>0&&eni[k]<12&&tmp2-20<blx[i]&&tmp2+20>blx[i]&&eny[k]-20<bly[i]&&eny[k]+20>bly[i]){
+					else if(eni[k]>0&&eni[k]<12&&enemyX-20<blx[i]&&enemyX+20>blx[i]&&eny[k]-20<bly[i]&&eny[k]+20>bly[i]){
 						blz[i]=2;
 						tbt[i]=0;
 						eni[k]+=12;
 						enz[k]=-1;
-						enx[k]=tmp2;
+						enx[k]=enemyX;
 						soundPlayer[1].Play();
 						k=50;
 					}
@@ -178,23 +178,23 @@ namespace bridaza
 					bmv3++;
 					enz[bmv3]=5;
 				}
-				m=0;
+				tile=0;
 				if(tb>0&&(blz[i]==1||blz[i]<0)){
 					if(tb>tbt[i]&&t%2==0){
 						tbt[i]++;
 					}
-					m=24+tbt[i];
+					tile=24+tbt[i];
 				}
 				else if(tb==0&&tbt[i]>0){
-					m=24+tbt[i];
+					tile=24+tbt[i];
 				}
 				else if(blz[i]==1||blz[i]<0){
-					m=15;
+					tile=15;
 				}
 				else if(blz[i]>3&&blz[i]<36){
-					m=16;
+					tile=16;
 				}
-				blt[i].TileIndex1D=m;
+				blt[i].TileIndex1D=tile;
 				if(tbt[i]>0&&blz[i]==1){
 					blt[i].Rotation=Vector2.Rotation(Math.Pi/-2);
 				}
@@ -235,11 +235,11 @@ namespace bridaza
 					tbz[i]=0;
 					tbr[i]=0f;
 				}
-				int s=16;
+				int hitSize=16;
 				if(tbz[i]==21){
-					s=25;
+					hitSize=25;
 				}
-				if(t3==0&&tbx[i]-s<x&&tbx[i]+s>x&&tby[i]-s<y&&tby[i]+s>y){
+				if(t3==0&&tbx[i]-hitSize<x&&tbx[i]+hitSize>x&&tby[i]-hitSize<y&&tby[i]+hitSize>y){
 					blx[10]=tbx[i];
 					bly[10]=tby[i];
 					blz[10]=2;

@@ -118,18 +118,18 @@ namespace bridaza
 			}
 			}
 			for(int j = 0 ; j < 50 ; j++){
-			float ty2 = enx[j]+FMath.Sin(eny[j]/10)*10-eny[j] ;
-			if(eni[j]>0 && eni[j] < 12 && ty2-20 < tcx+20 && ty2+20 > tcx-20 && eny[j]-20 < tcy+20  && eny[j]+20  > tcy-20){
+			float enemyX = enx[j]+FMath.Sin(eny[j]/10)*10-eny[j] ;
+			if(eni[j]>0 && eni[j] < 12 && enemyX-20 < tcx+20 && enemyX+20 > tcx-20 && eny[j]-20 < tcy+20  && eny[j]+20  > tcy-20){
 			eni[j]+=12 ;
 			enz[j]=-1 ;
-			enx[j]=ty2 ;
+			enx[j]=enemyX ;
 			j=50;
-			}else if(eni[j]>0 && eni[j] < 12 && ty2-20 < blx[i] && ty2+20 > blx[i] && eny[j]-20 < bly[i]  && eny[j]+20  > bly[i]){
+			}else if(eni[j]>0 && eni[j] < 12 && enemyX-20 < blx[i] && enemyX+20 > blx[i] && eny[j]-20 < bly[i]  && eny[j]+20  > bly[i]){
 			blz[i]=2;
 			tbt[i] = 0;
 			eni[j] += 12;
 			enz[j] = -1;
-			enx[j] = ty2 ;
+			enx[j] = enemyX ;
 			soundPlayer[1].Play();
 			j=10;
 			}
@@ -228,11 +228,11 @@ namespace bridaza
 			tbz[i] = 0;
 			tbr[i] = 0f ;
 			}
-			int rxt = 16 ;
+			int hitSize = 16 ;
 			if(tbz[i] == 22){
-			rxt=25 ;
+			hitSize=25 ;
 			}
-			if(t3 == 0 && tbx[i]-rxt < x && tbx[i]+rxt > x && tby[i]-rxt < y  && tby[i]+rxt  > y){
+			if(t3 == 0 && tbx[i]-hitSize < x && tbx[i]+hitSize > x && tby[i]-hitSize < y  && tby[i]+hitSize  > y){
 			blx[10] = tbx[i];
 			bly[10] = tby[i];
 			blz[10] = 2;

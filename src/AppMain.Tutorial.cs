@@ -77,22 +77,22 @@ namespace bridaza
             }
 
             // 敵機、仔猫、猫の衝突判定
-            float kry;
+            float enemyX;
             for (int m = 0; m < 50; m++) {
-                kry = enx[m] + FMath.Sin(eny[m] / 10) * 10 - eny[m];
+                enemyX = enx[m] + FMath.Sin(eny[m] / 10) * 10 - eny[m];
                 // 仔猫衝突
-                if (eni[m] > 0 && eni[m] < 12 && kry - 20 < tcx + 20 && kry + 20 > tcx - 20 && eny[m] - 20 < tcy + 20 && eny[m] + 20 > tcy - 20) {
+                if (eni[m] > 0 && eni[m] < 12 && enemyX - 20 < tcx + 20 && enemyX + 20 > tcx - 20 && eny[m] - 20 < tcy + 20 && eny[m] + 20 > tcy - 20) {
                     eni[m] += 12;
                     enz[m] = -1;
-                    enx[m] = kry;
+                    enx[m] = enemyX;
                     m=50;
                 // 本体衝突
-                } else if (eni[m] > 0 && eni[m] < 12 && kry - 20 < blx[i] && kry + 20 > blx[i] && eny[m] - 20 < bly[i] && eny[m] + 20 > bly[i]) {
+                } else if (eni[m] > 0 && eni[m] < 12 && enemyX - 20 < blx[i] && enemyX + 20 > blx[i] && eny[m] - 20 < bly[i] && eny[m] + 20 > bly[i]) {
                     blz[i] = 2;
                     tbt[i] = 0;
                     eni[m] += 12;
                     enz[m] = -1;
-                    enx[m] = kry;
+                    enx[m] = enemyX;
                     soundPlayer [1].Play ();
                     m=50;
                 }
@@ -109,20 +109,20 @@ namespace bridaza
                 bmv3++;
                 enz[bmv3] = 5;
             }
-                int tl = 0;
+                int tile = 0;
                 if (tb > 0 && (blz[i] == 1 || blz[i] < 0)) {
                     if (tb > tbt[i] && t % 2 == 0) {
                         tbt[i]++;
                     }
-                    tl = 24 + tbt[i];
+                    tile = 24 + tbt[i];
                 } else if(tb==0 && tbt[i]>0){
-                    tl = 24 + tbt[i];
+                    tile = 24 + tbt[i];
                 } else if (blz[i] == 1 || blz[i] < 0) {
-                    tl = 15;
+                    tile = 15;
                 } else if (blz[i] > 3 && blz[i] < 36) {
-                    tl = 16;
+                    tile = 16;
                 }
-                 blt[i].TileIndex1D = tl;
+                 blt[i].TileIndex1D = tile;
 
                 if (tbt [i] > 0 && blz [i] == 1) {
                     blt [i].Rotation = Vector2.Rotation (Math.Pi / -2);
