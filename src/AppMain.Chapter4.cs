@@ -115,21 +115,21 @@ namespace bridaza
 				//攻撃に対する当たり判定	
 				int ch;
 				for (ch=0;ch<50;ch++){
-					float ey1 = eny[ch];
-					float dx1 = 25;
-					float dy1 = 25;
+					float hitY = eny[ch];
+					float hitW = 25;
+					float hitH = 25;
 					if (eni[ch]==42){
-						ey1 = ey1+(FMath.Sin(enx[ch]/50)*50);
+						hitY = hitY+(FMath.Sin(enx[ch]/50)*50);
 					}
 					if (eni[ch]==102){
-						dx1 = 60;
-						dy1 = 40;
+						hitW = 60;
+						hitH = 40;
 					}
 					if (eni[ch]==117){
-						dx1 = 40;
-						dy1 = 60;
+						hitW = 40;
+						hitH = 60;
 					}
-					if (enx[ch]-dx1<blx[k] && enx[ch]+dx1>blx[k] && ey1-dy1 < bly[k]+(tbt[k]*12) && ey1+dy1 > bly[k]-(tbt[k]*12)){
+					if (enx[ch]-hitW<blx[k] && enx[ch]+hitW>blx[k] && hitY-hitH < bly[k]+(tbt[k]*12) && hitY+hitH > bly[k]-(tbt[k]*12)){
 						if(blz[k]==1 || blz[k]<0){  //ヒットチェック
 							if (enz[ch]>0){
 								blz[k]=2;
@@ -289,17 +289,17 @@ namespace bridaza
 			//敵弾の挙動
 			for (ia=0;ia<30;ia++){
 				//スピード選択
-				int spe =5;
+				int speed =5;
 				
 				if (scn >=3 && tbl[ia].TileIndex1D==20){
-					spe = 20;
+					speed = 20;
 				}else if (tbl[ia].TileIndex1D==19){
-					spe = r.Next(5)+1;
+					speed = r.Next(5)+1;
 				}
 				
 				if (tbz[ia]>0){
-					tbx[ia] = tbx[ia]+(spe*FMath.Cos((Math.Pi/180)*(180+tbr[ia])));
-					tby[ia] = tby[ia]+(spe*FMath.Sin((Math.Pi/180)*(180+tbr[ia])));
+					tbx[ia] = tbx[ia]+(speed*FMath.Cos((Math.Pi/180)*(180+tbr[ia])));
+					tby[ia] = tby[ia]+(speed*FMath.Sin((Math.Pi/180)*(180+tbr[ia])));
 					tbl[ia].Color = new Vector4(1.0f,1.0f,1.0f,1.0f);
 				}
 				//壁  or 消滅

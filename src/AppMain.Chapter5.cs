@@ -220,13 +220,13 @@ namespace bridaza
 				}
 			}
 			for(int i=0;i<30;i++){
-				int q=5;
+				int speed=5;
 				if(scn==3){
-					q=7;
+					speed=7;
 				}
 				if(tbz[i]>0){
-					tbx[i] += q*FMath.Cos(Math.Pi/180*(180f + tbr[i]));
-					tby[i] += q*FMath.Sin(Math.Pi/180*(180f + tbr[i]));
+					tbx[i] += speed*FMath.Cos(Math.Pi/180*(180f + tbr[i]));
+					tby[i] += speed*FMath.Sin(Math.Pi/180*(180f + tbr[i]));
 					tbl[i].Color=new Vector4(1, 1, 1, 1);
 				}
 				if(tbx[i]>960||tbx[i]<0||tby[i]>544||tby[i]<0){

@@ -160,23 +160,23 @@ namespace bridaza
 			}
 			}
 			}
-			int texp = 0;
+			int tile = 0;
 			if(tb>0 && (blz[i] == 1||blz[i] <0)){
 			if(tb>tbt[i] && t%2==0){
 			tbt[i]++;
 			}
-			texp = 24+tbt[i];
+			tile = 24+tbt[i];
 			}else if(tb== 0 && tbt[i] > 0){
-			texp = 24+tbt[i] ;
+			tile = 24+tbt[i] ;
 			}else if(blz[i] == 1||blz[i] <0){
-			texp = 15 ;
+			tile = 15 ;
 			}else if(blz[i] > 3 && blz[i] < 36){
-			texp = 16 ;
-			}else if(texp > 35){
+			tile = 16 ;
+			}else if(tile > 35){
 			blz[i] = 59;
-			texp = 16 ;
+			tile = 16 ;
 			}
-			blt[i].TileIndex1D = texp ;
+			blt[i].TileIndex1D = tile ;
 			if(tbt[i] > 0 && blz[i] == 1){
 			blt[i].Rotation = Vector2.Rotation(Math.Pi/-2);
 			}else if(blz[i] == 1){
@@ -212,12 +212,12 @@ namespace bridaza
 			}
 			for(int i = 0 ; i < 30 ; i++){
 			if(tbz[i] > 0){
-			int mv = 5 ;
+			int speed = 5 ;
 			if(scn == 3){
-			mv+=r.Next(10);
+			speed+=r.Next(10);
 			}
-			tbx[i] += mv*FMath.Cos(Math.Pi/180*(180+tbr[i]));
-			tby[i] += mv*FMath.Sin(Math.Pi/180*(180+tbr[i]));
+			tbx[i] += speed*FMath.Cos(Math.Pi/180*(180+tbr[i]));
+			tby[i] += speed*FMath.Sin(Math.Pi/180*(180+tbr[i]));
 			if(scn == 3 && bos.TileIndex1D==0){
 			tbr[i] = 180+FMath.Atan2(y-tby[i],x-tbx[i])*180/Math.Pi;
 			}
