@@ -57,8 +57,8 @@ if (blz[i]==60||blx[i]<0||blx[i]>960||bly[i]>544||bly[i]<0||blz[i]<bs*-200)//ban
 	{blx[i]=0;bly[i]=0;blz[i]=0;tbt[i]=0;blr[i]=0f;blt[i].Scale=new Vector2(1f,1f);}
 if (blz[i]>1&&blz[i]<35)//Ene Flying
 	{
-	blt[i].Scale=new Vector2(1f+blz[i]/10,1f+blz[i]/15);
-	blt[i].Rotation=Vector2.Rotation(blz[i]/50);
+	blt[i].Scale=new Vector2(1f+blz[i]/10f,1f+blz[i]/15f);
+	blt[i].Rotation=Vector2.Rotation(blz[i]/50f);
 	blz[i]+=3;
 	blt[i].Color=new Vector4(1f,1f,1f,0.9f);
 	}
@@ -106,7 +106,7 @@ for (int j=0;j<50;j++)
 		enz[j]=-1;
 		enx[j]=enemyX;
 		soundPlayer[1].Play();
-		j=10;
+		j=50;
 		}
 	}
 if (tr[4].TileIndex1D>=8&&tr[4].TileIndex1D<=15&&tez1[4]>0&&mrmd[3]>1&&tex[4]<840f)
@@ -160,7 +160,7 @@ if (tb>0&&(blz[i]==1||blz[i]<0)){if (tb>tbt[i]&&t%2==0){tbt[i]+=1;}tile=24+tbt[i
 else if (tb==0&&tbt[i]>0){tile=24+tbt[i];}
 else if (blz[i]==1||blz[i]<0){tile=15;}
 else if (blz[i]>3&&blz[i]<36){tile=16;}
-else if (tile>35){blz[i]=59;tile=16;}
+else if (blz[i]>35){blz[i]=59;tile=16;}
 
 blt[i].TileIndex1D=tile;
 

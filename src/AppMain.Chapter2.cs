@@ -88,8 +88,8 @@ namespace bridaza
 					blt[i2].Scale = new Vector2(1.0f,1.0f);
 				}
 				if(blz[i2] > 1 && blz[i2] < 35) {
-					blt[i2].Scale = new Vector2(1.0f + blz[i2] / 10,1.0f + blz[i2] / 15);
-					blt[i2].Rotation = Vector2.Rotation(blz[i2] / 50);
+					blt[i2].Scale = new Vector2(1.0f + blz[i2] / 10f,1.0f + blz[i2] / 15f);
+					blt[i2].Rotation = Vector2.Rotation(blz[i2] / 50f);
 					blz[i2] += 3;
 					blt[i2].Color = new Vector4(1.0f,1.0f,1.0f,0.9f);
 				}
@@ -139,7 +139,7 @@ namespace bridaza
 						enz[i] = -1;
 						enx[i] = enemyX;
 						soundPlayer[1].Play();
-						i = 10;
+						i = 50;
 					}
 				}
 				if(tr[4].TileIndex1D >= 8 && tr[4].TileIndex1D <= 15 && tez1[4] > 0 && mrmd[3] > 1 && tex[4] < 840.0f &&  tex[4] - 120.0f < blx[i2] && tex[4] + 120.0f > blx[i2] && tey[4] - 120.0f < bly[i2] + tbt[i2] * 12 && tey[4] + 120.0f > bly[i2] - tbt[i2] * 12) {
@@ -189,7 +189,7 @@ namespace bridaza
 				else if(blz[i2] > 3 && blz[i2] < 36) {
 					tile = 16;
 				}
-				else if(tile > 35) {
+				else if(blz[i2] > 35) {
 					blz[i2] = 59;
 					tile = 16;
 				}

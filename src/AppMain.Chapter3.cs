@@ -147,8 +147,8 @@ namespace bridaza
 				}
 				if(blz[i] > 1 && blz[i] < 35)
 				{
-					blt[i].Scale = new Vector2(1.0f + blz[i] / 10, 1.0f + blz[i] / 15);
-					blt[i].Rotation = Vector2.Rotation(blz[i] / 50);
+					blt[i].Scale = new Vector2(1.0f + blz[i] / 10f, 1.0f + blz[i] / 15f);
+					blt[i].Rotation = Vector2.Rotation(blz[i] / 50f);
 					blz[i] += 3;
 					blt[i].Color = new Vector4(1.0f, 1.0f, 1.0f, 0.9f);
 				}
@@ -278,7 +278,7 @@ namespace bridaza
 				{
 					tile = 16;
 				}
-				else if(tile > 35)
+				else if(blz[i] > 35)
 				{
 					blz[i] = 59;
 					tile = 16;

@@ -103,8 +103,8 @@ namespace bridaza
 				
 				//ヒット時→初期画像表示挙動
 				if (blz[k]>1 && blz[k]<35){
-					blt[k].Scale = new Vector2(1.0f + blz[k]/10 ,1.0f + blz[k]/15);
-					blt[k].Rotation = Vector2.Rotation(blz[k]/50);
+					blt[k].Scale = new Vector2(1.0f + blz[k]/10f ,1.0f + blz[k]/15f);
+					blt[k].Rotation = Vector2.Rotation(blz[k]/50f);
 					blz[k]=blz[k]+3;
 					blt[k].Color = new Vector4(1.0f,1.0f,1.0f,0.9f);
 				}
@@ -192,7 +192,7 @@ namespace bridaza
 									soundPlayer[1].Play();
 									//障害防御
 									int yo;
-									for(yo=0;yo<50;yo++){
+									for(yo=0;yo<30;yo++){
 										if (tbz[yo]==0 && t3==0){
 											tbz[yo]=20;
 											tbx[yo]=blx[k];
@@ -230,7 +230,7 @@ namespace bridaza
 					tile = 15;
 				}else if (blz[k]>3 && blz[k]<36){
 					tile = 16;
-				}else if (tile>35){
+				}else if (blz[k]>35){
 					blz[k]=59;
 					tile =16;
 				}

@@ -89,8 +89,8 @@ namespace bridaza
 					blt[i].Scale=new Vector2(1,1);
 				}
 				if(blz[i]>1&&blz[i]<35){
-					blt[i].Scale=new Vector2(1+(blz[i]/10),1+(blz[i]/15));
-					blt[i].Rotation=Vector2.Rotation(blz[i]/50);
+					blt[i].Scale=new Vector2(1+(blz[i]/10f),1+(blz[i]/15f));
+					blt[i].Rotation=Vector2.Rotation(blz[i]/50f);
 					blz[i]+=3;
 					blt[i].Color=new Vector4(1,1,1,0.9f);
 				}

@@ -91,8 +91,8 @@ namespace bridaza
 			blt[i].Scale = new Vector2(1, 1);
 			}
 			if(blz[i] > 1 && blz[i] < 35){
-			blt[i].Scale = new Vector2(1 + blz[i]/10 , 1 + blz[i]/15);
-			blt[i].Rotation = Vector2.Rotation(blz[i]/50);
+			blt[i].Scale = new Vector2(1 + blz[i]/10f , 1 + blz[i]/15f);
+			blt[i].Rotation = Vector2.Rotation(blz[i]/50f);
 			blz[i]+=3;
 			blt[i].Color = new Vector4(1.0f, 1.0f, 1.0f, 0.9f) ;
 			}
@@ -131,7 +131,7 @@ namespace bridaza
 			enz[j] = -1;
 			enx[j] = enemyX ;
 			soundPlayer[1].Play();
-			j=10;
+			j=50;
 			}
 			}
 			if(tr[4].TileIndex1D >= 8 && tr[4].TileIndex1D <= 15 && tez1[4] > 0 && mrmd[3] > 1 && tex[4] < 840 && tex[4]-120 < blx[i] && tex[4]+120 > blx[i] && tey[4]-120 < bly[i]+tbt[i]*12 && tey[4]+120 > bly[i]-tbt[i]*12){
@@ -172,7 +172,7 @@ namespace bridaza
 			tile = 15 ;
 			}else if(blz[i] > 3 && blz[i] < 36){
 			tile = 16 ;
-			}else if(tile > 35){
+			}else if(blz[i] > 35){
 			blz[i] = 59;
 			tile = 16 ;
 			}

@@ -187,7 +187,7 @@ namespace bridaza
 				fm.Dispose();
 				fm = new FontMap(new Font(FontAlias.System, 24, FontStyle.Bold), "第四章　狩猟とある人気食品の材料が尽きようとしている。" +
 				                    	"それはそれで仕方が無いのだが、早朝にその食材となる巨大生物が現れるとの情報が入った。出来ることはあるのだ、是非ともそれをゲットしてきたまえ。　" + 
-				                        "abcdefghijklmnopqrstuvwxyz.ABCDEFGHIJKLMNOPQRSTUVWXYZ:, 01234567890.-*!", 2048);
+				                        "abcdefghijklmnopqrstuvwxyz.ABCDEFGHIJKLMNOPQRSTUVWXYZ:, 01234567890.-*!'", 2048);
 				lb.FontMap = fm;
 				lb.Position = new Vector2(60.0f,480.0f);
 				lb.Text = "\n\n"+

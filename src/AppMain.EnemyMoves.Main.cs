@@ -49,7 +49,7 @@ namespace bridaza
 		case 102: {
 			sa=60;
 			ca=40;
-			if(enx[i]<y+600||enz[i]<5)
+			if(enx[i]<x+600||enz[i]<5)
 			{
 				if(enl[i]<5&&t==0&&ene[i].TileIndex1D==103&&op>=400)
 				{

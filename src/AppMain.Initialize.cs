@@ -111,7 +111,7 @@ namespace bridaza
 				bgmPlayer.Play();
 				bgmPlayer.Loop=true;
 				fm.Dispose();
-				fm=new FontMap(new Font(FontAlias.System, 24, FontStyle.Regular),"第一章　日焼けスポットここで日焼けを嗜む女性も少なくないのだが、一際目立って日焼けする姿が確認されている。その場所を特定したいのだが、誰もその話をしようとはせず口を紡ぐばかりである。そこで海猫がその調査を引き受けることとなった。　abcdefghijklmnopqrstuvwxyz.ABCDEFGHIJKLMNOPQRSTUVWXYZ:, 01234567890.-*!",2048);
+				fm=new FontMap(new Font(FontAlias.System, 24, FontStyle.Regular),"第一章　日焼けスポットここで日焼けを嗜む女性も少なくないのだが、一際目立って日焼けする姿が確認されている。その場所を特定したいのだが、誰もその話をしようとはせず口を紡ぐばかりである。そこで海猫がその調査を引き受けることとなった。　abcdefghijklmnopqrstuvwxyz.ABCDEFGHIJKLMNOPQRSTUVWXYZ:, 01234567890.-*!'",2048);
 				lb.FontMap=fm;
 				lb.Position=new Vector2(60.0f, 480.0f);
 				lb.Text="\n\n                                  第一章　日焼けスポット\n\n　ここで日焼けを嗜む女性も少なくないのだが、\n一際目立って日焼けする姿が確認されている。その場所を特定したいのだが、\n誰もその話をしようとはせず口を紡ぐばかりである。\nそこで海猫がその調査を引き受けることとなった。\n\n　　　　　　　　Chapter 1 : A good place for the suntan\n\n     Many women enjoy the sunshine on the beach\n  and there are some ladies tanned so remarkably.\n  We want to pinpoint the place, but no one tells about it.\n  That is strange. Let's go have a see what is going on.\n\n";
